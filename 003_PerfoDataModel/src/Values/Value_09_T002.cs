@@ -1,0 +1,15 @@
+namespace PerfoDataModel.Values
+{
+    /// <summary>
+    /// Range -500 to 1100. The sign and slash settings are the ValueNumeric defaults.
+    /// </summary>
+    internal class Value_09_T002 : ValueNumeric
+    {
+        public Value_09_T002()
+        {
+            ErrorMessage = "Неправильная группа T002.";
+            MinValue = -500;
+            MaxValue = 1100;
+        }
+    }
+}

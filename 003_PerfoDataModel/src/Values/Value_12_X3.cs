@@ -1,0 +1,16 @@
+namespace PerfoDataModel.Values
+{
+    /// <summary>
+    /// Range 0 to 9, and a minus sign is not allowed.
+    /// </summary>
+    internal class Value_12_X3 : ValueNumeric
+    {
+        public Value_12_X3()
+        {
+            Name = "Хз";
+            MinValue = 0;
+            MaxValue = 9;
+            AllowsMinusSign = false;
+        }
+    }
+}
