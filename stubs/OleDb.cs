@@ -31,9 +31,10 @@ namespace System.Data.OleDb
             }
             if (source == null)
                 throw new ArgumentException("No Data Source in the connection string.");
+            source = source.Replace('\\', '/');
             if (source.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
-                source = new Uri(source.Replace('\\', '/')).LocalPath;
-            return source.Replace('\\', '/');
+                source = "/" + source.Substring(5).TrimStart('/');
+            return source;
         }
 
         public void Open()

@@ -265,9 +265,9 @@ namespace PerfoCheck
 
                 CurrentInfo.Perforation = richTextBox1.Text;
                 CurrentInfo.SaveDate = DateTime.Now;
-                // After any save from the editor, the record counts as Work, so Save As writes the
+                // After any save from the editor, the record counts as Last, so Save As writes the
                 // edited text instead of the stored original.
-                CurrentInfo.Type = PerfoInfoType.Work;
+                CurrentInfo.Type = PerfoInfoType.Last;
 
                 var dao = new PerfoInfoDao(Configurator.SessionFactory.OpenSession());
                 // Only the latest record for the period is overwritten; with none present, a new
@@ -355,7 +355,7 @@ namespace PerfoCheck
                 }
 
                 // A file read for the first time for its year, month and station is saved as the
-                // Original record; if records for that period already exist, it is marked Work and
+                // Original record; if records for that period already exist, it is marked Last and
                 // not saved here.
                 var newInfo = new PerfoInfo()
                 { 
@@ -374,9 +374,9 @@ namespace PerfoCheck
                 var exists = dao.GetAll(perforation.Header.Year, perforation.Header.Month, perforation.Header.StationNumber);
                 if (exists.Count > 0)
                 {
-                    newInfo.Type = PerfoInfoType.Work;
+                    newInfo.Type = PerfoInfoType.Last;
                     // If the user declines or cancels the list, the text from the file is shown as
-                    // an unsaved Work record.
+                    // an unsaved Last record.
                     if (MessageBox.Show("В Базе данных найдена перфорация за этот срок. Показать сохраненные перфорации?", "Загрузка перфорации", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         var listView = new PerforationListViewForm(newInfo, exists);

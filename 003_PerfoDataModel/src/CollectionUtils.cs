@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PerfoDataModel
+namespace PerfoDataModel.Extensions
 {
     public static class CollectionUtils
     {

@@ -15,7 +15,7 @@ namespace PerfoDataModel.Rules
             // Only observation blocks whose second group has number 2 are checked. The Count > 1
             // test guards the Groups[1] access, but Groups[2] is indexed below without a count
             // check.
-            List<Block> blocks = perforation.Blocks.Where(x => x.Type == BlockType.MeteorologicalObservations
+            List<Block> blocks = perforation.Blocks.Where(x => x.Type == BlockType.Term
             && x.Groups.Count > 1 && x.Groups[1].Number == 2).ToList();
             List<PhenomenonInfo> lastHoursPhenomenons = new List<PhenomenonInfo>();
             foreach (var block in blocks)
@@ -371,7 +371,7 @@ namespace PerfoDataModel.Rules
         /// time HHMM. A trailing partial group is ignored because Count / 4 truncates. Each
         /// phenomenon is classified relative to the observation term given in hours.
         /// </summary>
-        private List<PhenomenonInfo> GetPhenomenons(Groups.Group weatherGroup, int hours)
+        internal static List<PhenomenonInfo> GetPhenomenons(Groups.Group weatherGroup, int hours)
         {
             List<PhenomenonInfo> phenomenonInfos = new List<PhenomenonInfo>();
 

@@ -19,7 +19,7 @@ namespace PerfoDataModel.Rules
             List<Block> block2 = perforation.Blocks;
             // Count > 5 guarantees index 4 exists before its Number is read. Only blocks whose
             // fifth group is numbered 5 are checked, in list order.
-            List<Block> listBlocksOnTheFifthCode = block2.Where(x => x.Type == BlockType.KnownBlock && x.Groups.Count > 5 && x.Groups[4].Number == 5).ToList();
+            List<Block> listBlocksOnTheFifthCode = block2.Where(x => x.Type == BlockType.Term && x.Groups.Count > 5 && x.Groups[4].Number == 5).ToList();
 
             // These carry over between iterations, so each record is compared with the previous
             // matched record.

@@ -15,7 +15,7 @@ namespace PerfoDataModel.Rules {
 		public override List<PerfoError> Validate() {
 			// Only blocks with at least seven groups are checked, and groups 5, 6 and 7 must sit
 			// at indexes 4, 5 and 6.
-			var block07List = perforation.Blocks.Where(x => x.Type == BlockType.SaMVTMetarSpeci &&
+			var block07List = perforation.Blocks.Where(x => x.Type == BlockType.Term &&
 					x.Groups.Count > 6 && x.Groups[4].Number == 5 &&
 					x.Groups[5].Number == 6 && x.Groups[6].Number == 7).ToList();
 			// Holds station pressure from the previous block in the list, so the tendency check

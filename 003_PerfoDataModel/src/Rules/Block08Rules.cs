@@ -18,7 +18,7 @@ namespace PerfoDataModel.Rules
         public override List<PerfoError> Validate()
         {
             var blocks = perforation.Blocks
-                .Where(x => x.Type == BlockType.DateAndMethod && x.Groups.Count > 7 && x.Groups[7].Number == 8).ToList();
+                .Where(x => x.Type == BlockType.Term && x.Groups.Count > 7 && x.Groups[7].Number == 8).ToList();
             PerfoDataModel.Groups.Group group;
             double? t5 = null;
             double? t10 = null;

@@ -18,7 +18,7 @@ namespace PerfoDataModel.Rules
         public override List<PerfoError> Validate()
         {
             var blocks = perforation.Blocks
-                .Where(x => x.Type == BlockType.DateAndMethod && x.Groups.Count > 9 && x.Groups[9].Number == 10).ToList();
+                .Where(x => x.Type == BlockType.Term && x.Groups.Count > 9 && x.Groups[9].Number == 10).ToList();
             PerfoDataModel.Groups.Group group;
             double? t080 = null;
             double? t120 = null;

@@ -57,9 +57,9 @@ namespace PerfoDataModel.Rules
 
         private void CheckTermCompareTemperatureErrors(Group group, int NumberGroup)
         {
-            // Term blocks are day blocks with more than five groups whose fifth group is numbered
+            // Term blocks with more than five groups whose fifth group is numbered
             // 5. That group's first value is the term reading in tenths of a degree.
-            var blocklist = perforation.Blocks.Where(x => x.Type == BlockType.Day && x.Groups.Count > 5
+            var blocklist = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 5
                 && x.Groups[4].Number == 5).ToList();
 
             int hour17_Thermmometr00, hour17_Thermmometr21, hour18_Thermmometr03, hour18_Thermmometr12;

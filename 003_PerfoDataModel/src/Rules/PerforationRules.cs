@@ -194,7 +194,7 @@ namespace PerfoDataModel.Rules
             /*
              * Блоки дневных строк
              */
-            var blocks = perforation.Blocks.Where(x => x.Type == BlockType.Day && x.Groups.Count > 6 && x.Groups[5].Number == 6).ToList();
+            var blocks = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 6 && x.Groups[5].Number == 6).ToList();
             int trmFarF0 = 0;
             int? terFarF0 = null;
             int trmFarF3 = 0;
@@ -464,10 +464,10 @@ namespace PerfoDataModel.Rules
 
         public override List<PerfoError> Validate()
         {
-            // Only day blocks with more than six groups, where group 5 is at index 4 and group 6
+            // Only term blocks with more than six groups, where group 5 is at index 4 and group 6
             // at index 5, are checked.
             var blocks = perforation.Blocks.Where(x => 
-                x.Type == BlockType.Day && 
+                x.Type == BlockType.Term && 
                 x.Groups.Count > 6 && 
                 x.Groups[4].Number == 5 && 
                 x.Groups[5].Number == 6).ToList();

@@ -20,7 +20,7 @@ namespace PerfoDataModel.Rules
             // Only land blocks whose first group is number 1 (visibility) and third group is
             // number 3 (weather) are checked; a block with a different layout is skipped silently.
             var blocksWithMeteorologicalData =
-                perforation.Blocks.Where(x => x.Type == GroupType.Land && x.Groups.Count > 2 && x.Groups[0].Number == 1 && x.Groups[2].Number == 3)
+                perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 2 && x.Groups[0].Number == 1 && x.Groups[2].Number == 3)
                 .ToList();
             foreach (var block in blocksWithMeteorologicalData)
             {
