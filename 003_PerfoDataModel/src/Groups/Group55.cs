@@ -1,0 +1,25 @@
+using PerfoDataModel.Values;
+
+namespace PerfoDataModel.Groups
+{
+    /// <summary>
+    /// Block =55 holds a single Кбд value.
+    /// </summary>
+    internal sealed class Group55 : Group
+    {
+        protected override PerfoError CheckSyntax()
+        {
+            if (_values.Count != 1)
+                return new PerfoError(LineId) { Message = string.Format("Неправильное кол-во групп в блоке =55. (мин=1, макс=1)", LineId) };
+            return null;
+        }
+
+        protected override void ParseValues()
+        {
+            var values = TrimValues();
+            _groupValues.Clear();
+            if (values.Count > 0)
+                _groupValues.Add(new Value_55_Kbd { Value = values[0] });
+        }
+    }
+}
