@@ -17,7 +17,7 @@ namespace PerfoDataModel.Rules
 
         public override List<PerfoError> Validate()
         {
-            if (perforation.Header != null && perforation.Header.Year > 0 && perforation.Header.Month > 0)
+            if (perforation.Header != null && perforation.Header.Year > 0 && perforation.Header.Month > 0 && perforation.Header.Month <= 12)
             {
                 // Validate 00, 18 block
                 int day = 0;

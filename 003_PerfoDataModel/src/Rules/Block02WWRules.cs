@@ -4,7 +4,7 @@ using System.Linq;
 namespace PerfoDataModel.Rules
 {
     /// <summary>
-    /// Present weather ww (third value of =02, index 1) against the phenomena that =03 (index 2)
+    /// Present weather ww (the third value of =02) against the phenomena that =03 (index 2)
     /// marks at the term. A ww from 30 to 89 names the same weather as the past weather W equal
     /// to its tens digit (WMO tables 4677 and 4561), so =03 must hold at the term at least one of
     /// the phenomena that Block02Rules requires for that W. ww below 30 and from 90 is not checked.
