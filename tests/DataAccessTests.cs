@@ -5,6 +5,9 @@ using PerfoCheck.DataAccess;
 using PerfoCheck.DataAccess.Models;
 using Xunit;
 
+// The database tests share one PostgreSQL database and NHibernate's static session factory.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PerfoCheck.Tests
 {
     /// <summary>
