@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using PerfoDataModel;
 using Xunit;
 
@@ -106,6 +107,7 @@ namespace PerfoCheck.Tests
         [Theory]
         [InlineData(12, "=01,05,0,0,0,0,0,0,0,/,", "значення видимості  закодовано цифрою від 0 до 9")] // VVRule
         [InlineData(12, "=01,97,3,5,0,0,0,0,0,/,", "No>=Nh")] // CloudsRule
+        [InlineData(12, "=01,97,11,5,0,0,0,0,0,/,", "Якщо v_No == 11, тоді Nh=0 або Nh=11")] // CloudsRule
         [InlineData(12, "=02,0,0,00,0,0,0,", "крім 06 МСЧ стан підстильної поверхні(Е) не визначають")] // Block02Rules
         [InlineData(12, "=02,/,0,60,0,0,0,", "Если ww=60-69 то в блоке =03 в срок должно быть явление 63")] // Block02WWRules
         [InlineData(12, "=03,10,0,0800,0830,", "Время явления выходит за границы срока")] // Block03Rules
@@ -127,6 +129,100 @@ namespace PerfoCheck.Tests
             Assert.NotEmpty(errors);
             Assert.All(errors, e => Assert.Contains(message, e.Message));
             Assert.Contains(errors, e => e.DomainObjectId == LineOf(text, group));
+        }
+
+        /// <summary>A report of its header and one block keeps that block's groups.</summary>
+        [Fact]
+        public void SingleBlockIsParsed()
+        {
+            var text = ":::,5012345,02,2021," + MonthBuilder.NL + "((01,99," + MonthBuilder.NL + "=20,160,140," + MonthBuilder.NL
+                + "=99,ЭЭЭ" + MonthBuilder.NL;
+
+            Assert.Equal(text, Perforation.Parse(text).ToOriginalString());
+        }
+
+        /// <summary>
+        /// Term block 10/12 cut down to its first groups, one of them changed, is still checked
+        /// by the rules that read only those groups, and skipped by those that need more.
+        /// </summary>
+        [Theory]
+        [InlineData(2, "=01,97,3,5,0,0,0,0,0,/,", "No>=Nh")] // CloudsRule; Block02Rules needs =03
+        [InlineData(6, "=03,10,0,0800,0830,", "Время явления выходит за границы срока")] // Block03Rules
+        public void ShortTermBlockIsChecked(int groups, string group, string message)
+        {
+            var builder = new MonthBuilder().Set(10, 12, group);
+            var blocks = builder.Blocks();
+            var i = blocks.FindIndex(b => b.StartsWith("((10,12,"));
+            blocks[i] = string.Join(MonthBuilder.NL, blocks[i].Split(new[] { MonthBuilder.NL }, StringSplitOptions.None).Take(groups + 1)) + MonthBuilder.NL;
+            var text = builder.Join(blocks);
+
+            var errors = Check(text);
+
+            Assert.Contains(errors, e => e.DomainObjectId == LineOf(text, group) && e.Message.Contains(message));
+        }
+
+        /// <summary>
+        /// Rules on readings that change other rules' results too: the one whose branch is tested
+        /// reports (or no longer falsely reports) its error among the others.
+        /// </summary>
+        [Theory]
+        [InlineData("=01,97,0,0,0,0,0,0,0,/,", "=05,150,-5Ю,150,150,150,150,", "Т <= 5.9 °С  і Тсм <= 0.0 °С", true)] // Block05Rules: Ю, T too high
+        [InlineData("=01,05,0,0,0,0,0,0,0,/,", "=03,22,0,1100,1230,", "значення видимості  закодовано цифрою від 0 до 9", false)] // VVRule: fog over the term
+        public void RuleBranchAmongOtherErrors(string visibility, string group, string message, bool reported)
+        {
+            var errors = Check(new MonthBuilder().Set(10, 12, visibility).Set(10, 12, group).Build());
+
+            Assert.NotEmpty(errors);
+            Assert.Equal(reported, errors.Any(e => e.Message.Contains(message)));
+        }
+
+        /// <summary>
+        /// A dash in the daily groups is a notice and leaves the rest of the check running: in
+        /// the maximum or minimum of =20 and =24, or in every reading of =17 and =21.
+        /// </summary>
+        [Theory]
+        [InlineData("=20,-,140,", 1)]
+        [InlineData("=24,-,50,", 0)]
+        [InlineData("=17,19,-,20,-,21,-,22,-,23,-,0,-,1,-,2,-,", 8)]
+        [InlineData("=21,19,-,20,-,21,-,22,-,23,-,0,-,1,-,2,-,", 8)]
+        public void DashesInDailyGroupsAreNoticed(string group, int notices)
+        {
+            var errors = Check(new MonthBuilder().Set(10, MonthBuilder.Daily, group).Build());
+
+            Assert.Equal(notices, errors.Count);
+            Assert.All(errors, e => Assert.Contains("Зверніть увагу!", e.Message));
+        }
+
+        [Fact]
+        public void TimeNeedsBothHoursAndMinutesInRange()
+        {
+            var text = new MonthBuilder().Build().Replace("=99,ЭЭЭ", "=60,1275,1,1300,50,1,1," + MonthBuilder.NL + "=99,ЭЭЭ");
+
+            Assert.Equal("\"((28,99,\". Блок 60. Неправильная группа tнtнtнtн.", Assert.Single(Check(text)).Message);
+        }
+
+        [Fact]
+        public void GroupWithoutCommaIsReported()
+        {
+            var text = new MonthBuilder().Build();
+            var at = text.IndexOf("=06,", text.IndexOf("((05,03,"));
+            text = text.Substring(0, at) + "=06" + text.Substring(text.IndexOf(MonthBuilder.NL, at));
+
+            var error = Assert.Single(Check(text));
+
+            Assert.Equal("\"((05,03,\". Неправильное окончание блока =6", error.Message);
+            Assert.Equal(LineOf(text, "=06"), error.DomainObjectId);
+        }
+
+        [Fact]
+        public void LongValueWithoutCommaIsCutAndReadBack()
+        {
+            var text = new MonthBuilder().Build().Replace("=99,ЭЭЭ", "=31," + new string('1', 70) + "," + MonthBuilder.NL + "=99,ЭЭЭ");
+
+            var file = Task.Run(() => Perforation.Parse(text).ToFileFormat());
+
+            Assert.True(file.Wait(10000), "ToFileFormat did not finish");
+            Assert.Equal(text, Perforation.Parse(file.Result).ToOriginalString());
         }
     }
 }

@@ -190,6 +190,8 @@ namespace PerfoDataModel
             int blockStart = text.IndexOf("((");
             int blockEnd = text.IndexOf("((", blockStart + 2);
             perforation.SetHeader(PerforationHeader.Parse(text.Substring(startIndex, blockStart - startIndex).Trim()));
+            if (blockEnd == -1)
+                block09 = Block.Parse(text.Substring(blockStart, text.Length - blockStart).Trim());
             while (blockEnd >= 0)
             {
                 perforation.AddBlock(Block.Parse(text.Substring(blockStart, blockEnd - blockStart).Trim()));

@@ -67,11 +67,11 @@ namespace PerfoDataModel.Groups
         {
             // определяем номер блока 
             var j = Value.IndexOf("=");
-            // The block number is the text between the first "=" and the next comma. For "=06,..."
-            // that is 6. If it does not parse, Number becomes 0.
+            // The block number is the text between the first "=" and the next comma, or the end
+            // when there is none. For "=06,..." that is 6. If it does not parse, Number becomes 0.
             var k = Value.IndexOf(",", j + 1);
             int i = 0;
-            int.TryParse(Value.Substring(j + 1, k - j - 1), out i);
+            int.TryParse(Value.Substring(j + 1, (k < 0 ? Value.Length : k) - j - 1), out i);
             Number = i;
 
             // Splitting Value again lets Validate be called more than once, because the steps
@@ -298,8 +298,10 @@ namespace PerfoDataModel.Groups
             var sb = new StringBuilder();
             while (s.Length > 65)
             {
-                // i is at most 64, so no written line exceeds 65 characters.
+                // i is at most 64, so no written line exceeds 65 characters. Without a comma the
+                // line is cut at 65 characters; reading joins the lines back.
                 var i = s.Substring(0, 65).LastIndexOf(',');
+                if (i < 0) i = 64;
                 sb.AppendLine(s.Substring(0, i+1));
                 s = s.Substring(i + 1, s.Length - i - 1);
             }

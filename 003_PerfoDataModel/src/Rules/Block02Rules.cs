@@ -12,21 +12,20 @@ namespace PerfoDataModel.Rules
 
         public override List<PerfoError> Validate()
         {
-            // Only observation blocks whose second group has number 2 are checked. The Count > 1
-            // test guards the Groups[1] access, but Groups[2] is indexed below without a count
-            // check.
+            // Only observation blocks whose second group has number 2 are checked. The Count > 2
+            // test guards the Groups[1] access and the Groups[2] access below.
             List<Block> blocks = perforation.Blocks.Where(x => x.Type == BlockType.Term
-            && x.Groups.Count > 1 && x.Groups[1].Number == 2).ToList();
+            && x.Groups.Count > 2 && x.Groups[1].Number == 2).ToList();
             List<PhenomenonInfo> lastHoursPhenomenons = new List<PhenomenonInfo>();
             foreach (var block in blocks)
             {
                 Groups.Group weatherGroup = block.Groups[1];
-                // int.Parse throws FormatException on a "/" or other non-numeric code in these
-                // positions, and that aborts validation of every remaining block.
+                // The per-line checks of =02 let only digits through here, with a "Ю" mark on ff
+                // and fmax that is dropped before parsing.
                 int wL = int.Parse(weatherGroup.Groups[2].Value);
                 int nddL = int.Parse(weatherGroup.Groups[3].Value);
-                int ffL = int.Parse(weatherGroup.Groups[4].Value);
-                int fmaxL = int.Parse(weatherGroup.Groups[5].Value);
+                int ffL = int.Parse(weatherGroup.Groups[4].Value.Replace("Ю", ""));
+                int fmaxL = int.Parse(weatherGroup.Groups[5].Value.Replace("Ю", ""));
                 // This is null when the block has no group numbered 12. Every rule that uses
                 // specialBlock treats null as "block =12 absent".
                 Groups.Group specialBlock = block.Groups.Where(x => x.Number == 12).FirstOrDefault();
@@ -67,19 +66,20 @@ namespace PerfoDataModel.Rules
                 List<PhenomenonInfo> peroud = phenomenons.Where(x => x.IsFirstTwoHours
                     || (x.IsLastHour && x.IsContinuedNextTerm)).ToList();
 
-                // A wrong E/term combination skips all remaining rules for this block. It also
-                // skips the assignment at the end of the loop, so the next synoptic term inherits
-                // phenomena from an earlier block instead.
+                // A wrong E/term combination skips all remaining rules for this block. Its
+                // phenomena are still saved for the next block, as at the end of the loop.
                 if (block.Header.Term != TermType.T_06 && weatherGroup.Groups[0].Value != "/")
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "У всі строки крім 06 МСЧ стан підстильної поверхні(Е) не визначають і шифр кодують «/»");
+                    lastHoursPhenomenons = phenomenons;
                     continue;
                 }
                 else if (block.Header.Term == TermType.T_06 && weatherGroup.Groups[0].Value == "/")
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Стан підстильної поверхні(Е) не може бути '/' в строк 06 МСЧ.");
+                    lastHoursPhenomenons = phenomenons;
                     continue;
                 }
 

@@ -27,7 +27,7 @@ namespace PerfoDataModel.Rules
             // Only blocks whose first six subgroups are numbered 1 to 6 in that order are checked,
             // so the fixed indexes 0 to 5 below always point at the expected subgroups. A block
             // that is missing one of them, or has them out of order, is skipped silently.
-            var blocksPerDay = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 6 && x.Groups[0].Number == 1 && x.Groups[1].Number == 2
+            var blocksPerDay = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 5 && x.Groups[0].Number == 1 && x.Groups[1].Number == 2
                 && x.Groups[2].Number == 3 && x.Groups[3].Number == 4 && x.Groups[4].Number == 5 && x.Groups[5].Number == 6).ToList();
                 
 

@@ -42,10 +42,10 @@ namespace PerfoDataModel.Rules
 
                 int _T, _Tu, _Tm, _Tx, _Tcm, _Txp;
                 // Fields hold integer tenths, so "-123" gives -12.3. Field order is T, Tu, Tmc,
-                // Tm, Tx, Txc. A field that fails to parse stays null and skips every check that
-                // uses it.
+                // Tm, Tx, Txc. Tu is read without its Ю sign. A field that fails to parse stays
+                // null and skips every check that uses it.
                 if (Int32.TryParse(Group4.Values[0], out _T))  T = _T/10d;
-                if (Int32.TryParse(Group4.Values[1], out _Tu)) Tu = _Tu / 10d;
+                if (Int32.TryParse(Group4.Values[1].Replace("Ю", ""), out _Tu)) Tu = _Tu / 10d;
                 if (Int32.TryParse(Group4.Values[3], out _Tm)) Tm = _Tm / 10d;
                 if (Int32.TryParse(Group4.Values[4], out _Tx)) Tx = _Tx / 10d;
                 if (Int32.TryParse(Group4.Values[2], out _Tcm)) Tmc = _Tcm / 10d;
@@ -106,7 +106,7 @@ namespace PerfoDataModel.Rules
                 if (T != null && Tu != null && IproprifakMc != false && T <= -7.7 && !(Tu - T >= -0.3))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Тсм-Т не> 0.3°С при Т не>-7.7°С і наявності признака Ю біля Тсм");
 
-                if (T != null && Tu != null && IproprifakMc != false && !(T <= 5.9) && !(Tu <= 0))
+                if (T != null && Tu != null && IproprifakMc != false && (!(T <= 5.9) || !(Tu <= 0)))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : «Ю» біля Тсм --> Т <= 5.9 °С  і Тсм <= 0.0 °С ");
 
                 // Without Ю, T at or below -10.0 or Tu at or below -12.8 is an error.

@@ -56,7 +56,8 @@ namespace PerfoDataModel.Rules {
 
 				// All checks are skipped unless T, Ux and P all parsed.
 				if (T != null && Ux != null && P != null) {
-					var calculatedPo = GetPo(T.Value, Ux.Value, P.Value);
+					// Without an altitude Po cannot be calculated, and its check is skipped.
+					double? calculatedPo = altitude != null ? GetPo(T.Value, Ux.Value, P.Value) : (double?)null;
 					if (Po != null && barHeight > 0 && P.Value >= Po.Value)
 						AddError(group7.LineId, block07.Header.ToOriginalString(),
 							"Помилка! Не виконується умова : Тиск  на рівні станції (Р), розташованої вище рівня моря, повинен бути нижчий за тиск на рівні моря (Рo); Нб>0.0 м --> Р<Ро");
@@ -69,7 +70,7 @@ namespace PerfoDataModel.Rules {
 							"Помилка! Не виконується умова : Тиск  на рівні станції (Р), що розташована нижче рівня моря, повинен бути  вищим за тиск на рівні моря (Рo); Нб<0.0 м --> Р>Ро");
 					// With T=15.0, Ux=50 and P=1000, a reported Po more than 0.3 away from GetPo's
 					// result is flagged.
-					if (Po != null && Math.Abs(Po.Value - calculatedPo) >= 0.3)
+					if (Po != null && calculatedPo != null && Math.Abs(Po.Value - calculatedPo.Value) >= 0.3)
 						AddError(group7.LineId, block07.Header.ToOriginalString(),
 							string.Format(
 								"Помилка! Не виконується умова : Pозраховане значення тиску на рівні моря може відрізнятися від поданого в кодуванні не більше ніж на 0,3  мб , Po(розраховане)={0}",
@@ -82,7 +83,7 @@ namespace PerfoDataModel.Rules {
 						// From here delta is replaced by the signed computed difference, and a is
 						// checked against that value.
 						delta = Math.Round(P.Value - lastP0.Value, 1);
-						if (delta > 10)
+						if (Math.Abs(delta.Value) > 10)
 							AddError(group7.LineId, block07.Header.ToOriginalString(),
 								"Помилка! Барометрична тенденція–різниця тиску на рівні станції даного строку і попереднього ρ = Р(і)-Р(і-1). Величина барометричної тенденції за 3 год. не повинна перевищувати 10 гПа ");
 						// A null a makes these comparisons false, so a missing characteristic is
@@ -113,8 +114,8 @@ namespace PerfoDataModel.Rules {
 
 			double dEo = (0.378 * es * (t + 273.16)) / p;
 
-			// Gravity is corrected for latitude using altitude.Value, which throws if altitude is
-			// null.
+			// Gravity is corrected for latitude using altitude.Value; Validate calls this only
+			// with an altitude.
 			var g = (9.80616 * (1 - 0.0026373 * Math.Cos(0.0349065850398866 * altitude.Value) + (0.0000059 * Math.Pow(Math.Cos(0.0349065850398866 * altitude.Value), 2))));
 			g -= 0.000003086 * barHeight;
 			var powIndex = g / (287.05 * 6.5e-3);

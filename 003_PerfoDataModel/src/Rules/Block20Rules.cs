@@ -30,11 +30,11 @@ namespace PerfoDataModel.Rules
                 CheckDashError(block.Groups[2]);
                 CheckDashError(block.Groups[3]);
 
-                // The first two subgroups of group 20 hold the day's maximum and minimum.
-                // Int32.Parse throws on a dash or any non-integer, even though CheckDashError has
-                // already added its notice.
-                int actualMax = Int32.Parse(block.Groups[3].Groups[0].Value);
-                int actualMin = Int32.Parse(block.Groups[3].Groups[1].Value);
+                // The first two subgroups of group 20 hold the day's maximum and minimum. A dash,
+                // which CheckDashError has already noticed, leaves that bound unchecked.
+                int actualMax, actualMin;
+                if (!Int32.TryParse(block.Groups[3].Groups[0].Value, out actualMax)) actualMax = Int32.MaxValue;
+                if (!Int32.TryParse(block.Groups[3].Groups[1].Value, out actualMin)) actualMin = Int32.MinValue;
 
                 CheckMinMaxError(block.Groups[0], actualMax, actualMin);
                 CheckMinMaxError(block.Groups[1], actualMax, actualMin);
@@ -205,9 +205,9 @@ namespace PerfoDataModel.Rules
         {
             var exVal = ExtractValues(group);
 
-            // Max and Min throw InvalidOperationException when every reading is a dash, because
-            // ExtractValues then yields nothing. Values are compared in raw units with no division
-            // by 10.
+            // When every reading is a dash ExtractValues yields nothing, and there is nothing to
+            // compare. Values are compared in raw units with no division by 10.
+            if (!exVal.Any()) return;
             if (exVal.Max() > actualMax)
             {
                 AddError(group.LineId, string.Format("Помилка в блоці {2}. Значення {0} більше максимального значення {1} в =20 блоці.", exVal.Max(), actualMax, group.Number));

@@ -44,13 +44,12 @@ namespace PerfoDataModel.Rules
             foreach (Block block in blocks)
             {
                 Group group = block.Groups[0];
-                // Positions 3 to 7 go through int.Parse, so a non-numeric code here throws instead
-                // of adding an error.
-                int Ch = int.Parse(group.Values[3]);
-                int Cm = int.Parse(group.Values[4]);
-                int CL1 = int.Parse(group.Values[5]);
-                int CL2 = int.Parse(group.Values[6]);
-                int CL3 = int.Parse(group.Values[7]);
+                // Positions 3 to 7 must be numeric; a block whose cloud code does not parse, which
+                // the per-line check of =01 reports, is skipped.
+                int Ch, Cm, CL1, CL2, CL3;
+                if (!int.TryParse(group.Values[3], out Ch) || !int.TryParse(group.Values[4], out Cm) || !int.TryParse(group.Values[5], out CL1)
+                    || !int.TryParse(group.Values[6], out CL2) || !int.TryParse(group.Values[7], out CL3))
+                    continue;
                 // h stays a string because '/' and a 'Ю' suffix are tested below.
                 string h = group.Values[8];
                 short height = perforation.Header.HeightStation;
@@ -116,7 +115,7 @@ namespace PerfoDataModel.Rules
                     {
                         AddError(group.LineId, block.Header.ToOriginalString(), "Не выполняется условие: Если No=12, то Nh не должен быть равен 10, 11 или 13");
                     }
-                    if ((No == 11 && (Nh != 0 || Nh != 11)) && (Ch != 0 || Cm != 0 || CL1 != 0 || CL2 != 0 || CL3 != 0))
+                    if (No == 11 && ((Nh != 0 && Nh != 11) || Ch != 0 || Cm != 0 || CL1 != 0 || CL2 != 0 || CL3 != 0))
                     {
                         AddError(group.LineId, block.Header.ToOriginalString(), "Не виконується умова: Якщо v_No == 11, тоді Nh=0 або Nh=11 та Ch=Cm=CL1=CL2=CL3=0");
                     }

@@ -59,9 +59,11 @@ namespace PerfoDataModel.Rules
 
             foreach (var day in block24)
             {
-                // З блока 24 ми отримуємо значення за мінімальний і максимальний час
-                var maxM = int.Parse(day.Groups[3].Groups[0].Value); // найдовший період часу
-                var minM = int.Parse(day.Groups[3].Groups[1].Value);// найкоротший період часу
+                // З блока 24 ми отримуємо значення за мінімальний і максимальний час; a dash leaves
+                // that bound unchecked
+                int maxM, minM;
+                if (!int.TryParse(day.Groups[3].Groups[0].Value, out maxM)) maxM = int.MaxValue; // найдовший період часу
+                if (!int.TryParse(day.Groups[3].Groups[1].Value, out minM)) minM = int.MinValue; // найкоротший період часу
                 // Перевірка Строк на зникне значення '-'
                 CheckDashError(day.Groups[0]); // 21 блок
                 CheckDashError(day.Groups[1]); // 22 блок
@@ -165,9 +167,9 @@ namespace PerfoDataModel.Rules
         /// </summary>
         private void CheckMinMaxError(Group group, int actualMax, int actualMin) // м контрольный сборщик дневных строк
         {
-            // Max() and Min() throw on an empty sequence. The group needs at least one humidity
-            // value that is not a dash.
+            // A group whose humidities are all dashes has nothing to compare.
             var values = ExtractValues(group);
+            if (!values.Any()) return;
 
             if (values.Max() > actualMax)
             {
@@ -529,9 +531,13 @@ namespace PerfoDataModel.Rules
                 {
                     PK = _Pk/10.0; // pk_
                 }
-                // int.Parse throws if a is "-" or not numeric, even when the other values are
-                // missing.
-                var a = int.Parse(G5.Values[4]); // а
+                // An a that is "-" or not numeric stays null, and the a check below reports it.
+                int? a = null;
+                int _a;
+                if (int.TryParse(G5.Values[4], out _a))
+                {
+                    a = _a; // а
+                }
                 // Without both t and td no check runs, including the a check.
                 if (t != null && td != null)
                 {

@@ -126,16 +126,15 @@ namespace PerfoDataModel.Rules
                     + System.TimeSpan.FromMinutes(int.Parse(groups[i * 4 + 2].Value.Substring(2, 2)));
                 var phenomenonEnd = System.TimeSpan.FromHours(int.Parse(groups[i * 4 + 3].Value.Substring(0, 2)))
                     + System.TimeSpan.FromMinutes(int.Parse(groups[i * 4 + 3].Value.Substring(2, 2)));
-                // An end hour of 0 is read as end of day (23:59:59), so a phenomenon ending at
-                // midnight still overlaps a late window; this also catches any end time from 00:00
-                // to 00:59, since only the hour is tested.
-                if (phenomenonEnd.Hours == 0) { phenomenonEnd = System.TimeSpan.FromHours(24) - System.TimeSpan.FromSeconds(1); }
-                // A phenomenon counts when its start falls in [term − 20 min, term) or its end
-                // falls in (term − 20 min, term]. A phenomenon that starts before the window and
-                // ends after it matches neither test and is left out. Example: term 12 gives the
-                // window 11:40–12:00, so 1130–1150 counts but 1100–1300 does not.
+                // An end of 0000 is read as end of day (23:59:59), so a phenomenon ending at
+                // midnight still overlaps a late window.
+                if (phenomenonEnd.Ticks == 0) { phenomenonEnd = System.TimeSpan.FromHours(24) - System.TimeSpan.FromSeconds(1); }
+                // A phenomenon counts when its start falls in [term − 20 min, term), its end falls
+                // in (term − 20 min, term], or it starts before the window and ends after it.
+                // Example: term 12 gives the window 11:40–12:00, so 1130–1150 and 1100–1300 count.
                 if ((phenomenonStart >= startOfPeriod && phenomenonStart < measurementTime)
-                    || (phenomenonEnd > startOfPeriod && phenomenonEnd <= measurementTime))
+                    || (phenomenonEnd > startOfPeriod && phenomenonEnd <= measurementTime)
+                    || (phenomenonStart < startOfPeriod && phenomenonEnd > measurementTime))
                 {
                     result.Add(phenomenonCode);
                 }

@@ -22,7 +22,8 @@ namespace PerfoDataModel.Values
 
         public override bool IsValid(out string errorMessage)
         {
-            base.IsValid(out errorMessage);
+            if (!base.IsValid(out errorMessage))
+                return false;
             if (AllowsMinusSign && Value == "-")
                 return true;
 
@@ -31,17 +32,12 @@ namespace PerfoDataModel.Values
 
             int i, j;
             // For three or four characters, the last two are the minutes and the rest the hours,
-            // e.g. "930" gives 9 and 30.
+            // e.g. "930" gives 9 and 30; both must be in range.
             if (Value.Length >= 3 && Value.Length <= 4)
             {
-                if (int.TryParse(Value.Substring(0, Value.Length - 2), out i))
+                if (int.TryParse(Value.Substring(0, Value.Length - 2), out i) && int.TryParse(Value.Substring(Value.Length - 2, 2), out j))
                 {
-                    if (i >= 0 && i <= 24)
-                        return true;
-                }
-                if (int.TryParse(Value.Substring(Value.Length - 2, 2), out j))
-                {
-                    if (j >= 0 && j <= 60)
+                    if (i >= 0 && i <= 24 && j >= 0 && j <= 60)
                         return true;
                 }
             }
