@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public class OleDbConnection
+    public class OleDbConnection : IDisposable
     {
         internal SqliteConnection Connection { get; private set; }
 
@@ -41,6 +41,11 @@ namespace System.Data.OleDb
         {
             Connection.Open();
         }
+
+        public void Dispose()
+        {
+            Connection.Dispose();
+        }
     }
 
     public class OleDbParameter
@@ -66,7 +71,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbCommand
+    public class OleDbCommand : IDisposable
     {
         private readonly string commandText;
         private readonly OleDbConnection connection;
@@ -88,6 +93,11 @@ namespace System.Data.OleDb
                     command.Parameters.Add(new SqliteParameter(":" + p.ParameterName, p.Value));
                 return command.ExecuteScalar();
             }
+        }
+
+        /// <summary>Nothing to release: each query's SQLite command is disposed when it is done.</summary>
+        public void Dispose()
+        {
         }
     }
 }

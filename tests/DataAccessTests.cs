@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using NHibernate;
 using PerfoCheck.DataAccess;
 using PerfoCheck.DataAccess.Models;
@@ -97,6 +100,20 @@ namespace PerfoCheck.Tests
 
     public class PerforationDatabaseTests
     {
+        [DllImport("libc")]
+        private static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>How many of this process's open files are main.mdb (Linux's /proc).</summary>
+        private static int OpenMainMdbFiles()
+        {
+            var buffer = new byte[4096];
+            return Directory.GetFiles("/proc/self/fd").Count(fd =>
+            {
+                var length = readlink(fd, buffer, buffer.Length);
+                return length > 0 && Encoding.UTF8.GetString(buffer, 0, length).EndsWith("/main.mdb");
+            });
+        }
+
         [Fact]
         public void KnownCoordinateNumberGivesThePassport()
         {
@@ -104,6 +121,7 @@ namespace PerfoCheck.Tests
             Assert.Equal(33345, PerforationDatabase.GetStationNumberByCoordNumber(5012345));
             Assert.Equal(168, PerforationDatabase.GetBarHeightByCoordNumber(5012345));
             Assert.Equal((short)166, PerforationDatabase.GetHeightStationByCoordNumber(5012345));
+            Assert.Equal(0, OpenMainMdbFiles());
         }
 
         [Fact]
@@ -113,6 +131,7 @@ namespace PerfoCheck.Tests
             Assert.ThrowsAny<Exception>(() => PerforationDatabase.GetStationNumberByCoordNumber(1234567));
             Assert.ThrowsAny<Exception>(() => PerforationDatabase.GetBarHeightByCoordNumber(1234567));
             Assert.ThrowsAny<Exception>(() => PerforationDatabase.GetHeightStationByCoordNumber(1234567));
+            Assert.Equal(0, OpenMainMdbFiles());
         }
     }
 }
