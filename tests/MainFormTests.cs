@@ -100,6 +100,32 @@ namespace PerfoCheck.Tests
             return method.Invoke(target, args);
         }
 
+        /// <summary>
+        /// Runs action while a timer on the form's thread closes every other window that opens
+        /// (message boxes, file dialogs), and gives the titles of those it closed.
+        /// </summary>
+        private static List<string> ClosingDialogs(object form, Action action)
+        {
+            var titles = new List<string>();
+            var forms = form.GetType().BaseType.Assembly;
+            var timer = (IDisposable)Activator.CreateInstance(forms.GetType("System.Windows.Forms.Timer"));
+            EventHandler tick = (sender, e) =>
+            {
+                var open = (System.Collections.IEnumerable)forms.GetType("System.Windows.Forms.Application").GetProperty("OpenForms").GetValue(null);
+                foreach (var dialog in open.Cast<object>().Where(f => f != form && (bool)Get(f, "Visible")).ToList())
+                {
+                    titles.Add((string)Get(dialog, "Text"));
+                    Call(dialog, "Close");
+                }
+            };
+            timer.GetType().GetEvent("Tick").AddEventHandler(timer, tick);
+            Set(timer, "Interval", 100);
+            Set(timer, "Enabled", true);
+            using (timer)
+                action();
+            return titles;
+        }
+
         private static void Check(object form)
         {
             Call(form, "ButtonCheckPerfo_Click", null, EventArgs.Empty);
@@ -162,6 +188,11 @@ namespace PerfoCheck.Tests
                 Call(editor, "AppendText", " ");
                 Assert.Equal(Resources.StatusWarning, Status(form));
                 Assert.Empty(Errors(form));
+
+                var unparsed = new MonthBuilder().Build().Replace(":::", "::");
+                Set(editor, "Text", unparsed);
+                Assert.Equal(new[] { "Ошибка" }, ClosingDialogs(form, () => Check(form)));
+                Assert.Equal(unparsed, Get(editor, "Text"));
             });
         }
 
@@ -195,6 +226,8 @@ namespace PerfoCheck.Tests
                 DeleteTestRecords();
                 try
                 {
+                    Set(Get(form, "richTextBox1"), "Text", new MonthBuilder().Build());
+                    Check(form);
                     Call(form, "OpenFilePerforation", path);
 
                     var saved = Assert.Single(Saved(2));
@@ -203,6 +236,8 @@ namespace PerfoCheck.Tests
                     Assert.Equal(text, saved.Perforation);
                     Assert.Equal(text, Get(Get(form, "richTextBox1"), "Text"));
                     Assert.Equal(Resources.StatusWarning, Status(form));
+                    // The checked month of Киев is no longer open: no report of its errors.
+                    Assert.Empty(ClosingDialogs(form, () => Call(form, "SaveAsErrorsToolStripMenuItem_Click", null, EventArgs.Empty)));
                 }
                 finally
                 {
@@ -236,6 +271,10 @@ namespace PerfoCheck.Tests
                     Assert.Equal(2, saved.Count);
                     Assert.Equal(edited, Assert.Single(saved, i => i.Type == PerfoInfoType.Last).Perforation);
                     Assert.Equal(text, Assert.Single(saved, i => i.Type == PerfoInfoType.Original).Perforation);
+
+                    Set(editor, "Text", edited.Replace("ЭЭЭ", ""));
+                    Assert.Equal(new[] { "Ошибка" }, ClosingDialogs(form, () => Call(form, "SaveToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    Assert.Equal(edited, Assert.Single(Saved(3), i => i.Type == PerfoInfoType.Last).Perforation);
                 }
                 finally
                 {

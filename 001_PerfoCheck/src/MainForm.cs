@@ -148,7 +148,8 @@ namespace PerfoCheck
                         innerMessage = ae.InnerException.Message;
                     }
                     MessageBox.Show(ae.Message + Environment.NewLine + innerMessage, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    SetInitialState();
+                    // The text stays in the editor for the user to correct.
+                    ResetStatus();
                 }
 
             }
@@ -192,13 +193,21 @@ namespace PerfoCheck
 
         private void SaveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (SaveCurrentInfo())
+            try
             {
-                MessageBox.Show("Перфорация успешно сохранена","Сохранение перфорации", MessageBoxButtons.OK);
+                if (SaveCurrentInfo())
+                {
+                    MessageBox.Show("Перфорация успешно сохранена","Сохранение перфорации", MessageBoxButtons.OK);
+                }
+                else
+                {
+                    MessageBox.Show("Не указан номер станции. Сохранение невозможно.", "Ошибка");
+                }
             }
-            else
+            catch (ApplicationException ae)
             {
-                MessageBox.Show("Не указан номер станции. Сохранение невозможно.", "Ошибка");
+                // Text that does not parse is not saved.
+                MessageBox.Show(ae.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -211,24 +220,35 @@ namespace PerfoCheck
                 sfd.FileName = String.Format("{0}{1:00}{2}", CurrentInfo.StationNumber, CurrentInfo.Month, CurrentInfo.Year);
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
-                    // Files are written in code page 866, the same one OpenFilePerforation reads
-                    // with, so a saved file reopens unchanged.
-                    StreamWriter sw = new StreamWriter(sfd.FileName, false, Encoding.GetEncoding(866));
-                    // An Original record is written out from its stored text in the database, not
-                    // from the editor, so unsaved edits are left out.
-                    if (CurrentInfo.Type == PerfoInfoType.Original)
+                    try
                     {
-                        var dao = new PerfoInfoDao(Configurator.SessionFactory.OpenSession());
-                        var original = dao.LoadOriginal(CurrentInfo.Year, CurrentInfo.Month, CurrentInfo.StationNumber);
-                        sw.Write(original.Perforation);
+                        // Files are written in code page 866, the same one OpenFilePerforation
+                        // reads with, so a saved file reopens unchanged.
+                        using (StreamWriter sw = new StreamWriter(sfd.FileName, false, Encoding.GetEncoding(866)))
+                        {
+                            // An Original record is written out from its stored text in the
+                            // database, not from the editor, so unsaved edits are left out.
+                            if (CurrentInfo.Type == PerfoInfoType.Original)
+                            {
+                                using (var session = Configurator.SessionFactory.OpenSession())
+                                {
+                                    var dao = new PerfoInfoDao(session);
+                                    var original = dao.LoadOriginal(CurrentInfo.Year, CurrentInfo.Month, CurrentInfo.StationNumber);
+                                    sw.Write(original.Perforation);
+                                }
+                            }
+                            else
+                            {
+                                Perforation perforation = Perforation.Parse(richTextBox1.Text);
+                                sw.Write(perforation.ToFileFormat());
+                            }
+                        }
+                        MessageBox.Show("Перфорация успешно сохранена", "Сохранение перфорации", MessageBoxButtons.OK);
                     }
-                    else
+                    catch (ApplicationException ae)
                     {
-                        Perforation perforation = Perforation.Parse(richTextBox1.Text);
-                        sw.Write(perforation.ToFileFormat());
+                        MessageBox.Show(ae.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    sw.Dispose();
-                    MessageBox.Show("Перфорация успешно сохранена", "Сохранение перфорации", MessageBoxButtons.OK);
                 }
             }
         }
@@ -241,6 +261,7 @@ namespace PerfoCheck
             {
                 richTextBox1.Text = searchForm.SelectedItem.Perforation;
                 CurrentInfo = searchForm.SelectedItem;
+                CurrentPerfo = null;
                 LabelStatus.Text = Resources.StatusWarning;
                 LabelStatus.Image = Resources.Warning;
                 SaveToolStripMenuItem.Enabled = true;
@@ -295,7 +316,7 @@ namespace PerfoCheck
         private void SaveAsErrorsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // A report needs both a loaded record and a parsed perforation; CurrentPerfo is set
-            // only by a check or a save to the database.
+            // only by a check or a save to the database, and opening a report clears it.
             if (CurrentInfo == null || CurrentPerfo == null)
                 return;
             var mainSb = new StringBuilder();
@@ -344,8 +365,8 @@ namespace PerfoCheck
             {
                 StreamReader sr = new StreamReader(FileNameOpen, Encoding.GetEncoding(866));
                 var textContent = sr.ReadToEnd();
-                var perforation = Perforation.Parse(textContent);
                 sr.Dispose();
+                var perforation = Perforation.Parse(textContent);
 
                 if (String.IsNullOrEmpty(perforation.Header.StationName))
                 {
@@ -392,6 +413,8 @@ namespace PerfoCheck
                 }
                 richTextBox1.Text = loadedInfo.Perforation;
                 CurrentInfo = loadedInfo;
+                // The report of errors waits for a check of the opened text.
+                CurrentPerfo = null;
                 LabelStatus.Text = Resources.StatusWarning;
                 LabelStatus.Image = Resources.Warning;
 
