@@ -222,6 +222,9 @@ namespace PerfoCheck
                 {
                     try
                     {
+                        // The editor's text is parsed before the file is opened, so text that does
+                        // not parse leaves the chosen file as it was.
+                        Perforation perforation = CurrentInfo.Type == PerfoInfoType.Original ? null : Perforation.Parse(richTextBox1.Text);
                         // Files are written in code page 866, the same one OpenFilePerforation
                         // reads with, so a saved file reopens unchanged.
                         using (StreamWriter sw = new StreamWriter(sfd.FileName, false, Encoding.GetEncoding(866)))
@@ -239,7 +242,6 @@ namespace PerfoCheck
                             }
                             else
                             {
-                                Perforation perforation = Perforation.Parse(richTextBox1.Text);
                                 sw.Write(perforation.ToFileFormat());
                             }
                         }
