@@ -2,7 +2,6 @@
 // System.Data.OleDb members that PerforationDatabase calls and hands each query on to SQLite
 // through Mono.Data.Sqlite, so main.mdb is an SQLite file built from stubs/main.sql.
 // Compiled into PerfoCheck.DataAccess only off Windows; there the real provider stays.
-using System;
 using System.Collections.Generic;
 using Mono.Data.Sqlite;
 

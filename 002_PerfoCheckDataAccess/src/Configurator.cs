@@ -1,7 +1,6 @@
 using NHibernate;
 using NHibernate.Cfg;
 using System.Reflection;
-using NHibernate.Criterion;
 
 namespace PerfoCheck.DataAccess
 {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using NHibernate;
 using PerfoCheck.DataAccess.Models;
@@ -32,26 +31,22 @@ namespace PerfoCheck.DataAccess
         {
             // UniqueResult gives null when nothing matches and throws when more than one row does.
             // At most one Last record may exist per year, month and station.
-            PerfoInfo perfoInfo = session.CreateCriteria(typeof(PerfoInfo))
+            return session.CreateCriteria(typeof(PerfoInfo))
                 .Add(Restrictions.Eq("Year", year))
                 .Add(Restrictions.Eq("Month", month))
                 .Add(Restrictions.Eq("StationNumber", stationNumber))
                 .Add(Restrictions.Eq("Type", (int)PerfoInfoType.Last))
                 .UniqueResult<PerfoInfo>();
-
-            return perfoInfo;
         }
 
         public PerfoInfo LoadOriginal(int year, int month, int stationNumber)
         {
-            PerfoInfo perfoInfo = session.CreateCriteria(typeof(PerfoInfo))
+            return session.CreateCriteria(typeof(PerfoInfo))
                 .Add(Restrictions.Eq("Year", year))
                 .Add(Restrictions.Eq("Month", month))
                 .Add(Restrictions.Eq("StationNumber", stationNumber))
                 .Add(Restrictions.Eq("Type", (int)PerfoInfoType.Original))
                 .UniqueResult<PerfoInfo>();
-
-            return perfoInfo;
         }
 
         public IList<PerfoInfo> GetAll(int year, int month, int stationNumber)

@@ -23,8 +23,7 @@ namespace PerfoCheck.DataAccess
                 // only placeholder.
                 command.Parameters.Add(new OleDbParameter("CoordNumber", code));
                 // If no row matches, ExecuteScalar returns null and the method returns null.
-                string result = (string)command.ExecuteScalar();
-                return result;
+                return (string)command.ExecuteScalar();
             }
         }
 
@@ -39,8 +38,7 @@ namespace PerfoCheck.DataAccess
                 command.Parameters.Add(new OleDbParameter("CoordNumber", code));
                 // Unboxing to int throws when no row matches, when the value is DBNull, or when the
                 // column is not a 32-bit integer.
-                int result = (int)command.ExecuteScalar();
-                return result;
+                return (int)command.ExecuteScalar();
             }
         }
 
@@ -53,8 +51,7 @@ namespace PerfoCheck.DataAccess
             {
                 conn.Open();
                 command.Parameters.Add(new OleDbParameter("CoordNumber", code));
-                int result = (int)command.ExecuteScalar();
-                return result;
+                return (int)command.ExecuteScalar();
             }
         }
 
