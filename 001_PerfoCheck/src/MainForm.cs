@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -14,7 +13,7 @@ namespace PerfoCheck
 {
     public partial class MainForm : Form
     {
-        List<string> monthes = new List<string>()
+        List<string> months = new List<string>()
                                 {  "Январь",
                                     "Февраль",
                                     "Март",
@@ -322,8 +321,8 @@ namespace PerfoCheck
             if (CurrentInfo == null || CurrentPerfo == null)
                 return;
             var mainSb = new StringBuilder();
-            // Month must be 1 to 12; it indexes monthes from zero.
-            mainSb.AppendLine(string.Format("Результаты проверки файла перфорации за {0} {1} г.", monthes[CurrentInfo.Month - 1].ToLower(), CurrentInfo.Year));
+            // Month must be 1 to 12; it indexes months from zero.
+            mainSb.AppendLine(string.Format("Результаты проверки файла перфорации за {0} {1} г.", months[CurrentInfo.Month - 1].ToLower(), CurrentInfo.Year));
             mainSb.AppendLine(CurrentPerfo.Header.ToOriginalString());
             mainSb.AppendLine();
             foreach (var error in ErrorView1.Errors)
