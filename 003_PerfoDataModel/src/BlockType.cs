@@ -1,6 +1,3 @@
-using PerfoDataModel;
-using PerfoDataModel.Values;
-
 namespace PerfoDataModel
 {
     enum BlockType { Term = 0, Day = 1, Other = 2 }

@@ -1,6 +1,3 @@
-using PerfoDataModel;
-using PerfoDataModel.Groups;
-
 namespace PerfoDataModel
 {
     /// <summary>

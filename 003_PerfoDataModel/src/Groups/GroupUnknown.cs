@@ -1,7 +1,5 @@
 using System;
 
-using PerfoDataModel.Values;
-
 namespace PerfoDataModel.Groups
 {
     /// <summary>

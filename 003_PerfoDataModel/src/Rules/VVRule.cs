@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using PerfoDataModel.Extensions;
 using PerfoDataModel.Groups;
 
 namespace PerfoDataModel.Rules

@@ -1,5 +1,3 @@
-using System;
-
 namespace PerfoDataModel.Values
 {
     public abstract class GroupValue 

@@ -1,6 +1,3 @@
-using System;
-
-
 namespace PerfoDataModel.Values
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using PerfoDataModel;
-
 namespace PerfoDataModel.Values
 {
     class Value_08_T10 : ValueNumeric

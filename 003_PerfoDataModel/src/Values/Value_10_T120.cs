@@ -1,5 +1,3 @@
-using PerfoDataModel;
-
 namespace PerfoDataModel.Values
 {
     class Value_10_T120 : ValueNumeric

@@ -1,5 +1,3 @@
-using PerfoDataModel;
-
 namespace PerfoDataModel.Values
 {
     class Value_25_Fi2_5 : ValueNumeric
