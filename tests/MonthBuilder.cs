@@ -5,7 +5,7 @@ using System.Linq;
 namespace PerfoCheck.Tests
 {
     /// <summary>
-    /// Generates a whole valid report for February 2021 of station 5012345 (Киев: Altitude 50.1,
+    /// Generates a whole valid report for February 2021 of station 5012345 (Киев: Latitude 50.1,
     /// barometer 168 m, height 166 m): day 0 term 18, then per day its eight term blocks in the
     /// order 21, 00, 03, …, 18 and its two daily blocks "((DD,99," (=17..=20, =21..=24); the last
     /// is followed by =31 (long enough for ToFileFormat to wrap) and =99. One line per header and

@@ -136,11 +136,11 @@ namespace PerfoDataModel
             errors.AddRange((new Block06Rules(this)).Validate());
             errors.AddRange((new Block20Rules(this)).Validate());
             errors.AddRange((new Block24Rules(this)).Validate());
-            // The block 7 pressure rule runs only with a known altitude and a barometer height
+            // The block 7 pressure rule runs only with a known latitude and a barometer height
             // above zero.
-            if (Header.Altitude.HasValue && Header.BarometerHeight>0)
+            if (Header.Latitude.HasValue && Header.BarometerHeight>0)
             {
-                errors.AddRange((new Block07Rules(this, Header.BarometerHeight, Header.Altitude)).Validate());
+                errors.AddRange((new Block07Rules(this, Header.BarometerHeight, Header.Latitude)).Validate());
             }
             errors.AddRange((new Block08Rules(this)).Validate());
             errors.AddRange((new Block09Rules(this)).Validate());

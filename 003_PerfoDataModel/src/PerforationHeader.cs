@@ -25,17 +25,17 @@ namespace PerfoDataModel
         /// The first three digits of a seven-digit coordinate number, divided by 10, e.g. 5012345
         /// gives 50.1. Leading zeros vanish in ToString, so such numbers give null.
         /// </summary>
-        public double? Altitude
+        public double? Latitude
         {
             get
             {
-                int altitude = 0;
+                int latitude;
                 string numb = CoordinateNumber.ToString();
                 if (numb.Length == 7)
                 {
-                    if (int.TryParse(numb.Substring(0, 3), out altitude))
+                    if (int.TryParse(numb.Substring(0, 3), out latitude))
                     {
-                        return altitude / 10.0;
+                        return latitude / 10.0;
                     }
                 }
                 return null;

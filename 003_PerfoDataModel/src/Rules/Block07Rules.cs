@@ -5,11 +5,11 @@ using System.Linq;
 namespace PerfoDataModel.Rules {
 	internal class Block07Rules : PerforationRule {
 		private int barHeight;
-		private double? altitude;
+		private double? latitude;
 
-		public Block07Rules(Perforation perforation, int barHeight, double? altitude) : base(perforation) {
+		public Block07Rules(Perforation perforation, int barHeight, double? latitude) : base(perforation) {
 			this.barHeight = barHeight;
-			this.altitude = altitude;
+			this.latitude = latitude;
 		}
 
 		public override List<PerfoError> Validate() {
@@ -56,8 +56,8 @@ namespace PerfoDataModel.Rules {
 
 				// All checks are skipped unless T, Ux and P all parsed.
 				if (T != null && Ux != null && P != null) {
-					// Without an altitude Po cannot be calculated, and its check is skipped.
-					double? calculatedPo = altitude != null ? GetPo(T.Value, Ux.Value, P.Value) : (double?)null;
+					// Without a latitude Po cannot be calculated, and its check is skipped.
+					double? calculatedPo = latitude != null ? GetPo(T.Value, Ux.Value, P.Value) : (double?)null;
 					if (Po != null && barHeight > 0 && P.Value >= Po.Value)
 						AddError(group7.LineId, block07.Header.ToOriginalString(),
 							"Помилка! Не виконується умова : Тиск  на рівні станції (Р), розташованої вище рівня моря, повинен бути нижчий за тиск на рівні моря (Рo); Нб>0.0 м --> Р<Ро");
@@ -114,9 +114,8 @@ namespace PerfoDataModel.Rules {
 
 			double dEo = (0.378 * es * (t + 273.16)) / p;
 
-			// Gravity is corrected for latitude using altitude.Value; Validate calls this only
-			// with an altitude.
-			var g = (9.80616 * (1 - 0.0026373 * Math.Cos(0.0349065850398866 * altitude.Value) + (0.0000059 * Math.Pow(Math.Cos(0.0349065850398866 * altitude.Value), 2))));
+			// Gravity is corrected for the latitude; Validate calls this only with a latitude.
+			var g = (9.80616 * (1 - 0.0026373 * Math.Cos(0.0349065850398866 * latitude.Value) + (0.0000059 * Math.Pow(Math.Cos(0.0349065850398866 * latitude.Value), 2))));
 			g -= 0.000003086 * barHeight;
 			var powIndex = g / (287.05 * 6.5e-3);
 
