@@ -16,10 +16,9 @@ namespace PerfoDataModel.Rules
 
         public override List<PerfoError> Validate()
         {
-            List<Block> block2 = perforation.Blocks;
             // Count > 5 guarantees index 4 exists before its Number is read. Only blocks whose
             // fifth group is numbered 5 are checked, in list order.
-            List<Block> listBlocksOnTheFifthCode = block2.Where(x => x.Type == BlockType.Term && x.Groups.Count > 5 && x.Groups[4].Number == 5).ToList();
+            List<Block> listBlocksOnTheFifthCode = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 5 && x.Groups[4].Number == 5).ToList();
 
             // These carry over between iterations, so each record is compared with the previous
             // matched record.
@@ -38,9 +37,9 @@ namespace PerfoDataModel.Rules
                 double? Txc = null;
 
                 // The Ю sign in this subgroup decides which of the T-versus-Tu rules below apply.
-                bool IproprifakMc = Group4.Groups[1].Value.Contains("Ю");
+                bool tuHasYu = Group4.Groups[1].Value.Contains("Ю");
 
-                int _T, _Tu, _Tm, _Tx, _Tcm, _Txp;
+                int _T, _Tu, _Tm, _Tx, _Tmc, _Txc;
                 // Fields hold integer tenths, so "-123" gives -12.3. Field order is T, Tu, Tmc,
                 // Tm, Tx, Txc. Tu is read without its Ю sign. A field that fails to parse stays
                 // null and skips every check that uses it.
@@ -48,8 +47,8 @@ namespace PerfoDataModel.Rules
                 if (Int32.TryParse(Group4.Values[1].Replace("Ю", ""), out _Tu)) Tu = _Tu / 10d;
                 if (Int32.TryParse(Group4.Values[3], out _Tm)) Tm = _Tm / 10d;
                 if (Int32.TryParse(Group4.Values[4], out _Tx)) Tx = _Tx / 10d;
-                if (Int32.TryParse(Group4.Values[2], out _Tcm)) Tmc = _Tcm / 10d;
-                if (Int32.TryParse(Group4.Values[5], out _Txp)) Txc = _Txp / 10d;
+                if (Int32.TryParse(Group4.Values[2], out _Tmc)) Tmc = _Tmc / 10d;
+                if (Int32.TryParse(Group4.Values[5], out _Txc)) Txc = _Txc / 10d;
 
                 //-------------------------------------------
                 if (T != null && Tm != null)
@@ -92,25 +91,25 @@ namespace PerfoDataModel.Rules
                     if (Tx - Txcprev < 0 || Tx - Txcprev > 20) AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Тх-Txп(попередній строк)  не<  0.0 і Тх-Тxп(попередній строк) не> 20.0 ");
 
                 // Without Ю, T must be at least Tu.
-                if (T != null && Tu != null && IproprifakMc == false && !(T >= Tu))
+                if (T != null && Tu != null && !tuHasYu && !(T >= Tu))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Т не< Тсм, при відсутності признака Ю біля Тсм");
 
                 // The three thresholds nest, so one record can raise several errors. For example,
                 // T=-5.0 and Tu=-5.3 give Tu-T=-0.3, which fails both the -0.9 and the -3.7 rules.
-                if (T != null && Tu != null && IproprifakMc != false && T <= -0.9 && !(Tu - T >= -0.1))
+                if (T != null && Tu != null && tuHasYu && T <= -0.9 && !(Tu - T >= -0.1))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Тсм-Т не> 0.1°С при Т не>-0.9°С і наявності признака Ю біля Тсм");
 
-                if (T != null && Tu != null && IproprifakMc != false && T <= -3.7 && !(Tu - T >= -0.2))
+                if (T != null && Tu != null && tuHasYu && T <= -3.7 && !(Tu - T >= -0.2))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Тсм-Т не> 0.2°С при Т не>-3.7°С і наявності признака Ю біля Тсм");
 
-                if (T != null && Tu != null && IproprifakMc != false && T <= -7.7 && !(Tu - T >= -0.3))
+                if (T != null && Tu != null && tuHasYu && T <= -7.7 && !(Tu - T >= -0.3))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Тсм-Т не> 0.3°С при Т не>-7.7°С і наявності признака Ю біля Тсм");
 
-                if (T != null && Tu != null && IproprifakMc != false && (!(T <= 5.9) || !(Tu <= 0)))
+                if (T != null && Tu != null && tuHasYu && (!(T <= 5.9) || !(Tu <= 0)))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : «Ю» біля Тсм --> Т <= 5.9 °С  і Тсм <= 0.0 °С ");
 
                 // Without Ю, T at or below -10.0 or Tu at or below -12.8 is an error.
-                if (T != null && Tu != null && IproprifakMc == false && (T <= -10.0 || Tu <= -12.8))
+                if (T != null && Tu != null && !tuHasYu && (T <= -10.0 || Tu <= -12.8))
                     AddError(Group4.LineId, blockline.Header.ToOriginalString(), "Помилка! Не виконується умова : Т<=-10.0 °С або Тсм<=-12.8 °С --> признак «Ю» біля Тсм");
 
                 // These are stored even when null, so a missing value here suppresses that
