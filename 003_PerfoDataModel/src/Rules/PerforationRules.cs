@@ -197,223 +197,223 @@ namespace PerfoDataModel.Rules
              * Блоки дневных строк
              */
             var blocks = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 6 && x.Groups[5].Number == 6).ToList();
-            int trmFarF0 = 0;
-            int? terFarF0 = null;
-            int trmFarF3 = 0;
-            int? terfarF3 = null;
-            int trmFarF6 = 0;
-            int? terfarF6 = null;
-            int trmFarF9 = 0;
-            int? terfarF9 = null;
-            int trmFarF12 = 0;
-            int? terfarF12 = null;
-            int trmFarF15 = 0;
-            int? terfarF15 = null;
-            int trmFarF18 = 0;
-            int? terfarF18 = null;
-            int trmFarF21 = 0;
-            int? terfarF21 = null;
+            int value0 = 0;
+            int? hygrograph0 = null;
+            int value3 = 0;
+            int? hygrograph3 = null;
+            int value6 = 0;
+            int? hygrograph6 = null;
+            int value9 = 0;
+            int? hygrograph9 = null;
+            int value12 = 0;
+            int? hygrograph12 = null;
+            int value15 = 0;
+            int? hygrograph15 = null;
+            int value18 = 0;
+            int? hygrograph18 = null;
+            int value21 = 0;
+            int? hygrograph21 = null;
             // блок 21
-            // условие строки 4 - 17 я - '21' строка 5 - TrmFarF земли
+            // условие строки 4 - 17 я - '21' строка 5 - влажность по гигрографу
             if (NumberGroup == 21 && group.Values[4] == "21")
             {
                 // If the position does not hold the expected hour, or the humidity is not numeric,
                 // the value stays null and that term is skipped.
-                if (int.TryParse(group.Values[5], out trmFarF21))
+                if (int.TryParse(group.Values[5], out value21))
                 {
-                    terfarF21 = trmFarF21;
+                    hygrograph21 = value21;
                 }
             }
-            // условие строки 0 - 17 я - '0' строка 1 - TrmFarF земли
+            // условие строки 0 - 17 я - '0' строка 1 - влажность по гигрографу
             if (NumberGroup == 21 && group.Values[10] == "0")
             {
-                if (int.TryParse(group.Values[11], out trmFarF0))
+                if (int.TryParse(group.Values[11], out value0))
                 {
-                    terFarF0 = trmFarF0;
+                    hygrograph0 = value0;
                 }
             }
             // блок 22
-            // условие строки 0 - 17 я - '3' строка 1 - TrmFarF земли
+            // условие строки 0 - 17 я - '3' строка 1 - влажность по гигрографу
             if (NumberGroup == 22 && group.Values[0] == "3")
             {
-                if (int.TryParse(group.Values[1], out trmFarF3))
+                if (int.TryParse(group.Values[1], out value3))
                 {
-                    terfarF3 = trmFarF3;
+                    hygrograph3 = value3;
                 }
             }
-            // условие строки 6 - 17 я - '6' строка 7 - TrmFarF земли
+            // условие строки 6 - 17 я - '6' строка 7 - влажность по гигрографу
             if (NumberGroup == 22 && group.Values[6] == "6")
             {
-                if (int.TryParse(group.Values[7], out trmFarF6))
+                if (int.TryParse(group.Values[7], out value6))
                 {
-                    terfarF6 = trmFarF6;
+                    hygrograph6 = value6;
                 }
             }
-            // условие строки 12 - 17 я - '9' строка 13 - TrmFarF земли
+            // условие строки 12 - 17 я - '9' строка 13 - влажность по гигрографу
             if (NumberGroup == 22 && group.Values[12] == "9")
             {
-                if (int.TryParse(group.Values[13], out trmFarF9))
+                if (int.TryParse(group.Values[13], out value9))
                 {
-                    terfarF9 = trmFarF9;
+                    hygrograph9 = value9;
                 }
             }
 
             // блок 23
-            // строка 2 - 17 я - '12' строка 3 - TrmFarF земли
+            // строка 2 - 17 я - '12' строка 3 - влажность по гигрографу
             if (NumberGroup == 23 && group.Values[2] == "12")
             {
-                if (int.TryParse(group.Values[3], out trmFarF12))
+                if (int.TryParse(group.Values[3], out value12))
                 {
-                    terfarF12 = trmFarF12;
+                    hygrograph12 = value12;
                 }
             }
-            // строка 8 - 17 я - '15' строка 9 - TrmFarF земли
+            // строка 8 - 17 я - '15' строка 9 - влажность по гигрографу
             if (NumberGroup == 23 && group.Values[8] == "15")
             {
-                if (int.TryParse(group.Values[9], out trmFarF15))
+                if (int.TryParse(group.Values[9], out value15))
                 {
-                    terfarF15 = trmFarF15;
+                    hygrograph15 = value15;
                 }
             }
-            // строка 14 - 17 я - '18' строка 15 - TrmFarF земли
+            // строка 14 - 17 я - '18' строка 15 - влажность по гигрографу
             if (NumberGroup == 23 && group.Values[14] == "18")
             {
-                if (int.TryParse(group.Values[15], out trmFarF18))
+                if (int.TryParse(group.Values[15], out value18))
                 {
-                    terfarF18 = trmFarF18;
+                    hygrograph18 = value18;
                 }
             }
 
             foreach (var block in blocks)
             {
                 Group group2 = block.Groups[5];
-                int influencTF;
-                int? influencTahT = null;
+                int termValue;
+                int? termHumidity = null;
 
                 // The second value of group 6 is the term humidity. A non-numeric value, such as
                 // "-", skips this block.
-                if (int.TryParse(group2.Values[1], out influencTF))
+                if (int.TryParse(group2.Values[1], out termValue))
                 {
-                    influencTahT = influencTF;
+                    termHumidity = termValue;
                 }
 
                 // A pair is compared only when both come from the same day. Each term is then
                 // matched to the humidity read for that hour.
-                if (influencTahT != null && group.BlockHeader.Day == group2.BlockHeader.Day)
+                if (termHumidity != null && group.BlockHeader.Day == group2.BlockHeader.Day)
                 {
                     switch (group2.BlockHeader.Term)
                     {
                         case TermType.T_00:
-                            if (terFarF0 != null)
+                            if (hygrograph0 != null)
                             {
                                 // The limit is strict. A difference of 10 passes and 11 fails.
-                                if (Math.Abs(influencTahT.Value - terFarF0.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph0.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 0 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terFarF0));
+                                                group2.Number, termHumidity, hygrograph0));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 0 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terFarF0, influencTahT));
+                                                NumberGroup, hygrograph0, termHumidity));
 
                                 }
                             }
                             break;
                         case TermType.T_03:
-                            if (terfarF3 != null)
+                            if (hygrograph3 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF3.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph3.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 3 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF3));
+                                                group2.Number, termHumidity, hygrograph3));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 3 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF3, influencTahT));
+                                                NumberGroup, hygrograph3, termHumidity));
                                 }
                             }
                             break;
                         case TermType.T_06:
-                            if (terfarF6 != null)
+                            if (hygrograph6 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF6.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph6.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 6 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF6));
+                                                group2.Number, termHumidity, hygrograph6));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 6 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF6, influencTahT));
+                                                NumberGroup, hygrograph6, termHumidity));
                                 }
                             }
                             break;
                         case TermType.T_09:
-                            if (terfarF9 != null)
+                            if (hygrograph9 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF9.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph9.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 9 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF9));
+                                                group2.Number, termHumidity, hygrograph9));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 9 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF9, influencTahT));
+                                                NumberGroup, hygrograph9, termHumidity));
                                 }
                             }
                             break;
                         case TermType.T_12:
-                            if (terfarF12 != null)
+                            if (hygrograph12 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF12.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph12.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 12 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF12));
+                                                group2.Number, termHumidity, hygrograph12));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 12 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF12, influencTahT));
+                                                NumberGroup, hygrograph12, termHumidity));
                                 }
                             }
                             break;
                         case TermType.T_15:
-                            if (terfarF15 != null)
+                            if (hygrograph15 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF15.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph15.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 15 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF15));
+                                                group2.Number, termHumidity, hygrograph15));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 15 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF15, influencTahT));
+                                                NumberGroup, hygrograph15, termHumidity));
                                 }
                             }
                             break;
                         case TermType.T_18:
-                            if (terfarF18 != null)
+                            if (hygrograph18 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF18.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph18.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 18 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF18));
+                                                group2.Number, termHumidity, hygrograph18));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 18 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF18, influencTahT));
+                                                NumberGroup, hygrograph18, termHumidity));
                                 }
                             }
                             break;
                         case TermType.T_21:
-                            if (terfarF21 != null)
+                            if (hygrograph21 != null)
                             {
-                                if (Math.Abs(influencTahT.Value - terfarF21.Value) > 10)
+                                if (Math.Abs(termHumidity.Value - hygrograph21.Value) > 10)
                                 {
                                     AddError(group2.LineId, group2.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! В блоці {0}. Значення {1} в строк 21 не може відрізнятися від значення {2} в строк по гігрографу більше ніж на 10%!",
-                                                group2.Number, influencTahT, terfarF21));
+                                                group2.Number, termHumidity, hygrograph21));
                                     AddError(group.LineId, group.BlockHeader.ToOriginalString(),
                                              string.Format( "Помилка! в блоці {0}. Значення {1} в строк 21 не може відрізнятися від значення {2} в строк спостереження більше ніж на 10%!",
-                                                NumberGroup, terfarF21, influencTahT));
+                                                NumberGroup, hygrograph21, termHumidity));
                                 }
                             }
                             break;
@@ -564,7 +564,7 @@ namespace PerfoDataModel.Rules
                     // dE(calc) is the saturation pressure at t minus e(calc).
                     var ptcalc = Get_E(t.Value) - ecalc;
                     // U(calc) is e(calc) as a percentage of the saturation pressure at t.
-                    var Ecalc = (ecalc/Get_E(t.Value))*100;
+                    var Ucalc = (ecalc/Get_E(t.Value))*100;
                     var tdcalc = Get_TD(ecalc);
                     // The e and dE tolerances are 0.07 at t <= 7 and 0.2 above. The Td tolerance
                     // is 0.1 below 0 and 0.2 from 0 up.
@@ -622,7 +622,7 @@ namespace PerfoDataModel.Rules
 
                     // The tolerance is relative: at U(calc) = 80 the recorded U may differ by at
                     // most 2.8.
-                    if (U != null && Math.Abs(U.Value - Ecalc) > Ecalc*0.035)
+                    if (U != null && Math.Abs(U.Value - Ucalc) > Ucalc*0.035)
                     {
                         AddError(G5.LineId, block.Header.ToOriginalString(), "Не выполняется условие: |U-U(расч)|<=3.5%");
                     }
@@ -638,10 +638,8 @@ namespace PerfoDataModel.Rules
         /// </summary>
         double Get_E(double t) // расчет давления насыщенного пара
         {
-            double d;
             double s = 10.79574 * (1 - 273.16 / (273.16 + t)) - 5.028 * Math.Log((273.16 + t) / 273.16) / Math.Log(10) + 1.50475 * Math.Pow(10, -4) * (1 - Math.Pow(10, -8.2969 * ((273.16 + t) / 273.16 - 1))) + 0.42873 * Math.Pow(10, -3) * (Math.Pow(10, 4.76955 * (1 - 273.16 / (273.16 + t))) - 1) + 0.78614;
-            d = Math.Pow(10, s);
-            return d;
+            return Math.Pow(10, s);
         }
 
         /// <summary>
