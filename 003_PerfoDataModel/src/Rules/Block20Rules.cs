@@ -62,8 +62,8 @@ namespace PerfoDataModel.Rules
             var blocklist = perforation.Blocks.Where(x => x.Type == BlockType.Term && x.Groups.Count > 5
                 && x.Groups[4].Number == 5).ToList();
 
-            int hour17_Thermmometr00, hour17_Thermmometr21, hour18_Thermmometr03, hour18_Thermmometr12;
-            int hour18_Thermmometr15, hour18_Thermmometr06, hour18_Thermmometr09, hour19_Thermmometr18;
+            int hour17_Thermometr00, hour17_Thermometr21, hour18_Thermometr03, hour19_Thermometr12;
+            int hour19_Thermometr15, hour18_Thermometr06, hour18_Thermometr09, hour19_Thermometr18;
             double? Thermometr17_00 = null;
             double? Thermometr18_03 = null;
             double? Thermometr18_06 = null;
@@ -71,34 +71,34 @@ namespace PerfoDataModel.Rules
             double? Thermometr19_12 = null;
             double? Thermometr19_15 = null;
             double? Thermometr19_18 = null;
-            double? Thermometr19_21 = null;
+            double? Thermometr17_21 = null;
             // Each call fills only the slots for its own group's hours. Group 17 gives hours 21
             // and 0, group 18 gives 3, 6 and 9, and group 19 gives 12, 15 and 18. NumberGroup is
             // tested first, so another group's indexes are never read. Values alternate hour and
             // reading, so index 4 is the third hour, which is 21 when the group starts at 19.
-            if (NumberGroup == 17 && group.Values[4] == "21" && Int32.TryParse(group.Values[5], out hour17_Thermmometr21))
-                Thermometr19_21 = hour17_Thermmometr21 / (double)10;
+            if (NumberGroup == 17 && group.Values[4] == "21" && Int32.TryParse(group.Values[5], out hour17_Thermometr21))
+                Thermometr17_21 = hour17_Thermometr21 / 10d;
 
-            if (NumberGroup == 17 && group.Values[10] == "0" && Int32.TryParse(group.Values[11], out hour17_Thermmometr00))
-                Thermometr17_00 = hour17_Thermmometr00 / (double)10;
+            if (NumberGroup == 17 && group.Values[10] == "0" && Int32.TryParse(group.Values[11], out hour17_Thermometr00))
+                Thermometr17_00 = hour17_Thermometr00 / 10d;
 
-            if (NumberGroup == 18 && group.Values[0] == "3" && Int32.TryParse(group.Values[1], out hour18_Thermmometr03))
-                Thermometr18_03 = hour18_Thermmometr03 / (double)10;
+            if (NumberGroup == 18 && group.Values[0] == "3" && Int32.TryParse(group.Values[1], out hour18_Thermometr03))
+                Thermometr18_03 = hour18_Thermometr03 / 10d;
 
-            if (NumberGroup == 18 && group.Values[6] == "6" && Int32.TryParse(group.Values[7], out hour18_Thermmometr06))
-                Thermometr18_06 = hour18_Thermmometr06 / (double)10;
+            if (NumberGroup == 18 && group.Values[6] == "6" && Int32.TryParse(group.Values[7], out hour18_Thermometr06))
+                Thermometr18_06 = hour18_Thermometr06 / 10d;
 
-            if (NumberGroup == 18 && group.Values[12] == "9" && Int32.TryParse(group.Values[13], out hour18_Thermmometr09))
-                Thermometr18_09 = hour18_Thermmometr09 / (double)10;
+            if (NumberGroup == 18 && group.Values[12] == "9" && Int32.TryParse(group.Values[13], out hour18_Thermometr09))
+                Thermometr18_09 = hour18_Thermometr09 / 10d;
 
-            if (NumberGroup == 19 && group.Values[2] == "12" && Int32.TryParse(group.Values[3], out hour18_Thermmometr12))
-                Thermometr19_12 = hour18_Thermmometr12 / (double)10;
+            if (NumberGroup == 19 && group.Values[2] == "12" && Int32.TryParse(group.Values[3], out hour19_Thermometr12))
+                Thermometr19_12 = hour19_Thermometr12 / 10d;
 
-            if (NumberGroup == 19 && group.Values[8] == "15" && Int32.TryParse(group.Values[9], out hour18_Thermmometr15))
-                Thermometr19_15 = hour18_Thermmometr15 / (double)10;
+            if (NumberGroup == 19 && group.Values[8] == "15" && Int32.TryParse(group.Values[9], out hour19_Thermometr15))
+                Thermometr19_15 = hour19_Thermometr15 / 10d;
 
-            if (NumberGroup == 19 && group.Values[14] == "18" && Int32.TryParse(group.Values[15], out hour19_Thermmometr18))
-                Thermometr19_18 = hour19_Thermmometr18 / (double)10;
+            if (NumberGroup == 19 && group.Values[14] == "18" && Int32.TryParse(group.Values[15], out hour19_Thermometr18))
+                Thermometr19_18 = hour19_Thermometr18 / 10d;
 
             foreach (var x in blocklist)
             {
@@ -186,12 +186,12 @@ namespace PerfoDataModel.Rules
                             }
                             break;
                         case TermType.T_21:
-                            if ((Temperatura != Thermometr19_21 || (Temperatura == null) != (Thermometr19_21 == null)) && Thermometr19_21 != null)
+                            if ((Temperatura != Thermometr17_21 || (Temperatura == null) != (Thermometr17_21 == null)) && Thermometr17_21 != null)
                             {
                                 AddError(group5.LineId, group5.BlockHeader.ToOriginalString(), String.Format("Помилка! В блоці {0}. Значення {1} в строк 21 має співпадати зі значенням {2} в строк по термографу!",
-                                group5.Number, Temperatura, Thermometr19_21));
+                                group5.Number, Temperatura, Thermometr17_21));
                                 AddError(group.LineId, group.BlockHeader.ToOriginalString(), String.Format("Помилка! в блоці {0}. Значення {1} в строк 21 має співпадати зі значенням {2} в строк по термометру!",
-                                NumberGroup, Thermometr19_21, Temperatura));
+                                NumberGroup, Thermometr17_21, Temperatura));
                             }
                             break;
                         default:
