@@ -63,7 +63,7 @@ namespace PerfoDataModel.Rules
 
                 // The period set is used by the W rules. It holds phenomena from the first two
                 // hours, plus last-hour ones that run to the term and carry over.
-                List<PhenomenonInfo> peroud = phenomenons.Where(x => x.IsFirstTwoHours
+                List<PhenomenonInfo> period = phenomenons.Where(x => x.IsFirstTwoHours
                     || (x.IsLastHour && x.IsContinuedNextTerm)).ToList();
 
                 // A wrong E/term combination skips all remaining rules for this block. Its
@@ -290,12 +290,12 @@ namespace PerfoDataModel.Rules
                 // therefore counts.
                 if ((weatherGroup.Groups[1].Value == "0" ||
                     weatherGroup.Groups[1].Value == "1" ||
-                    weatherGroup.Groups[1].Value == "2") && (peroud.Any(x => x.Code == 22) ||
-                    peroud.Any(x => x.Code == 23) || peroud.Any(x => x.Code == 25) || peroud.Any(x => x.Code == 26) ||
-                    peroud.Any(x => x.Code == 51) || peroud.Any(x => x.Code == 52) || peroud.Any(x => x.Code == 53) ||
-                    peroud.Any(x => x.Code == 54) || peroud.Any(x => x.Code == 63) || peroud.Any(x => x.Code == 64) ||
-                    peroud.Any(x => x.Code == 65) || peroud.Any(x => x.Code == 70) || peroud.Any(x => x.Code == 71) ||
-                    peroud.Any(x => x.Code == 72) || peroud.Any(x => x.Code == 73) || peroud.Any(x => x.Code == 80)))
+                    weatherGroup.Groups[1].Value == "2") && (period.Any(x => x.Code == 22) ||
+                    period.Any(x => x.Code == 23) || period.Any(x => x.Code == 25) || period.Any(x => x.Code == 26) ||
+                    period.Any(x => x.Code == 51) || period.Any(x => x.Code == 52) || period.Any(x => x.Code == 53) ||
+                    period.Any(x => x.Code == 54) || period.Any(x => x.Code == 63) || period.Any(x => x.Code == 64) ||
+                    period.Any(x => x.Code == 65) || period.Any(x => x.Code == 70) || period.Any(x => x.Code == 71) ||
+                    period.Any(x => x.Code == 72) || period.Any(x => x.Code == 73) || period.Any(x => x.Code == 80)))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=0-2 то в блоке =03 не должно быть явлений 22,23,25,26,51,52,53,54,63,64,65,70,71,72,73,80");
@@ -303,54 +303,54 @@ namespace PerfoDataModel.Rules
 
                 // For W values 3 to 9, at least one listed phenomenon must be present in the
                 // period. An empty period always produces the error.
-                if (weatherGroup.Groups[1].Value == "3" && !(peroud.Any(x => x.Code == 32) || peroud.Any(x => x.Code == 33)
-                    || peroud.Any(x => x.Code == 41) || peroud.Any(x => x.Code == 42) || peroud.Any(x => x.Code == 43) ||
-                    peroud.Any(x => x.Code == 44)
+                if (weatherGroup.Groups[1].Value == "3" && !(period.Any(x => x.Code == 32) || period.Any(x => x.Code == 33)
+                    || period.Any(x => x.Code == 41) || period.Any(x => x.Code == 42) || period.Any(x => x.Code == 43) ||
+                    period.Any(x => x.Code == 44)
                     ))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=3 то в блоке =03 должно быть хотя бы одно из явлений 32,33,41,42,43,44");
                 }
 
-                if (weatherGroup.Groups[1].Value == "4" && !(peroud.Any(x => x.Code == 22) || peroud.Any(x => x.Code == 23)
-                    || peroud.Any(x => x.Code == 24) || peroud.Any(x => x.Code == 25) || peroud.Any(x => x.Code == 26) ||
-                    peroud.Any(x => x.Code == 27) || peroud.Any(x => x.Code == 31) || peroud.Any(x => x.Code == 40)
+                if (weatherGroup.Groups[1].Value == "4" && !(period.Any(x => x.Code == 22) || period.Any(x => x.Code == 23)
+                    || period.Any(x => x.Code == 24) || period.Any(x => x.Code == 25) || period.Any(x => x.Code == 26) ||
+                    period.Any(x => x.Code == 27) || period.Any(x => x.Code == 31) || period.Any(x => x.Code == 40)
                     ))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=4 то в блоке =03 должно быть хотя бы одно из явлений 22,23,24,25,26,27,31,40");
                 }
 
-                if (weatherGroup.Groups[1].Value == "5" && !(peroud.Any(x => x.Code == 62)))
+                if (weatherGroup.Groups[1].Value == "5" && !(period.Any(x => x.Code == 62)))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=5 то в блоке =03 должно быть явление 62");
                 }
 
-                if (weatherGroup.Groups[1].Value == "6" && !(peroud.Any(x => x.Code == 63)))
+                if (weatherGroup.Groups[1].Value == "6" && !(period.Any(x => x.Code == 63)))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=6 то в блоке =03 должно быть явление 63");
                 }
 
-                if (weatherGroup.Groups[1].Value == "7" && !(peroud.Any(x => x.Code == 51) || peroud.Any(x => x.Code == 54)
-                    || peroud.Any(x => x.Code == 70) || peroud.Any(x => x.Code == 72)
+                if (weatherGroup.Groups[1].Value == "7" && !(period.Any(x => x.Code == 51) || period.Any(x => x.Code == 54)
+                    || period.Any(x => x.Code == 70) || period.Any(x => x.Code == 72)
                     ))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=7 то в блоке =03 должно быть хотя бы одно из явлений 51,54,70,72");
                 }
 
-                if (weatherGroup.Groups[1].Value == "8" && !(peroud.Any(x => x.Code == 52) || peroud.Any(x => x.Code == 53)
-                    || peroud.Any(x => x.Code == 64) || peroud.Any(x => x.Code == 65) || peroud.Any(x => x.Code == 71) ||
-                    peroud.Any(x => x.Code == 73)
+                if (weatherGroup.Groups[1].Value == "8" && !(period.Any(x => x.Code == 52) || period.Any(x => x.Code == 53)
+                    || period.Any(x => x.Code == 64) || period.Any(x => x.Code == 65) || period.Any(x => x.Code == 71) ||
+                    period.Any(x => x.Code == 73)
                     ))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=8 то в блоке =03 должно быть хотя бы одно из явлений 52,53,64,65,71,73");
                 }
 
-                if (weatherGroup.Groups[1].Value == "9" && !(peroud.Any(x => x.Code == 80)))
+                if (weatherGroup.Groups[1].Value == "9" && !(period.Any(x => x.Code == 80)))
                 {
                     AddError(weatherGroup.LineId, block.Header.ToOriginalString(),
                         "Если W=9 то в блоке =03 должно быть явление 80");
@@ -393,8 +393,8 @@ namespace PerfoDataModel.Rules
 
             // For term 12 these bounds are 11:00 and 11:50. The window before 11:00 is "first two
             // hours", 11:00–11:50 is "last hour", and 11:50–12:00 is "term".
-            TimeSpan timeSpanValue120 = term - TimeSpan.FromHours(1);
-            TimeSpan timeSpanValue1210 = term - TimeSpan.FromMinutes(10);
+            TimeSpan lastHourStart = term - TimeSpan.FromHours(1);
+            TimeSpan termStart = term - TimeSpan.FromMinutes(10);
 
             for (int i = 0; i < weatherGroup.Groups.Count / 4; i++)
             {
@@ -421,7 +421,7 @@ namespace PerfoDataModel.Rules
 
                 // Only the begin time decides this flag. For example, with term 12, a phenomenon
                 // from 09:30 to 11:55 is first-two-hours, last-hour and term all at once.
-                if (bt < timeSpanValue120)
+                if (bt < lastHourStart)
                 {
                     phenomenonInfo.IsFirstTwoHours = true;
                 }
@@ -429,17 +429,17 @@ namespace PerfoDataModel.Rules
                 // This is an overlap test with the 11:00–11:50 window (for term 12). The
                 // phenomenon qualifies if it starts inside the window, ends inside it, or spans it
                 // completely.
-                if (bt >= timeSpanValue120 && bt < timeSpanValue1210 ||
-                    et > timeSpanValue120 && et <= timeSpanValue1210 ||
-                    bt < timeSpanValue120 && et > timeSpanValue1210)
+                if (bt >= lastHourStart && bt < termStart ||
+                    et > lastHourStart && et <= termStart ||
+                    bt < lastHourStart && et > termStart)
                 {
                     phenomenonInfo.IsLastHour = true;
                 }
 
                 // This is the same overlap test for the final ten minutes before the term.
-                if (bt >= timeSpanValue1210 && bt < term ||
-                    et > timeSpanValue1210 && et <= term ||
-                    bt < timeSpanValue1210 && et > term)
+                if (bt >= termStart && bt < term ||
+                    et > termStart && et <= term ||
+                    bt < termStart && et > term)
                 {
                     phenomenonInfo.IsTerm = true;
                 }
