@@ -86,10 +86,9 @@ namespace PerfoDataModel.Groups
             // убираем первую группу
             _values.RemoveAt(0);
 
-            PerfoError err = null;
             // CheckSyntax sees only the groups between the header and the end. For
             // "=06,a,b,c,d,e," that is 5.
-            err = CheckSyntax();
+            PerfoError err = CheckSyntax();
             if (err != null)
             {
                 // Errors read as "header". Блок N. message, using the original header text.
@@ -158,9 +157,7 @@ namespace PerfoDataModel.Groups
                 var k = text.IndexOf(",", j + 1);
                 int b = 0;
                 // On a failed parse b stays 0 and falls to the default case.
-                if (!int.TryParse(text.Substring(j + 1, k - j - 1), out b))
-                { 
-                }
+                int.TryParse(text.Substring(j + 1, k - j - 1), out b);
 
                 switch (b)
                 {

@@ -33,10 +33,10 @@ namespace PerfoDataModel.Groups
                     switch (state)
                     {
                         case 0:
-                            _groupValues.Add(new Value_16_t() { Value = trimmedValues[i], Name = String.Format("t{0}", Math.Floor((double)i / 2d)) });
+                            _groupValues.Add(new Value_16_t() { Value = trimmedValues[i], Name = String.Format("t{0}", Math.Floor(i / 2d)) });
                             break;
                         case 1:
-                            _groupValues.Add(new Value_16_r() { Value = trimmedValues[i], Name = String.Format("r{0}", Math.Floor((double)i / 2d)) });
+                            _groupValues.Add(new Value_16_r() { Value = trimmedValues[i], Name = String.Format("r{0}", Math.Floor(i / 2d)) });
                             break;
                         default:
                             break;

@@ -18,12 +18,12 @@ namespace PerfoDataModel.Groups {
 			_groupValues.Clear();
 
 			// Even indexes hold the day and odd indexes hold the hour of the same pair.
-			int wagesColumn = 0;
+			int pairColumn = 0;
 
 			for (int i = 0; i < valuesClear.Count; i++) {
 				if (i % 2 == 0)
-					wagesColumn = 0;
-				switch (wagesColumn) {
+					pairColumn = 0;
+				switch (pairColumn) {
 					case 0:
 						_groupValues.Add(new ValueNumeric {
 							Name = string.Format("Д{0}Д{0}", Math.Floor((double)i / 2) + 1),
@@ -39,7 +39,7 @@ namespace PerfoDataModel.Groups {
 						});
 						break;
 				}
-				wagesColumn++;
+				pairColumn++;
 			}
 		}
 	}
