@@ -120,8 +120,7 @@ namespace PerfoDataModel
             }
 
             // rules
-            AllTermsRule atRule = new AllTermsRule(this);
-            errors.AddRange(atRule.Validate());
+            errors.AddRange((new AllTermsRule(this)).Validate());
 
             if (errors.Count > 0)
                 return errors;
@@ -173,12 +172,12 @@ namespace PerfoDataModel
         /// <summary>
         /// Throws unless both ":::" and "ЭЭЭ" are present. The text from ":::" to the first "((" is
         /// the header, and each "((" starts a block. The segment after the last "((" becomes
-        /// block09; its groups numbered 30 and above are moved into a separate block10.
+        /// the last block; its groups numbered 30 and above are moved into a block without a header.
         /// </summary>
         public static Perforation Parse(string text)
         {
-            Block block09 = new Block();
-            Block block10 = new Block();
+            Block lastBlock = new Block();
+            Block otherBlock = new Block();
             Perforation perforation = new Perforation();
 
             int startIndex = text.IndexOf(":::");
@@ -189,7 +188,7 @@ namespace PerfoDataModel
             int blockEnd = text.IndexOf("((", blockStart + 2);
             perforation.SetHeader(PerforationHeader.Parse(text.Substring(startIndex, blockStart - startIndex).Trim()));
             if (blockEnd == -1)
-                block09 = Block.Parse(text.Substring(blockStart, text.Length - blockStart).Trim());
+                lastBlock = Block.Parse(text.Substring(blockStart, text.Length - blockStart).Trim());
             while (blockEnd >= 0)
             {
                 perforation.AddBlock(Block.Parse(text.Substring(blockStart, blockEnd - blockStart).Trim()));
@@ -197,24 +196,24 @@ namespace PerfoDataModel
                 blockEnd = text.IndexOf("((", blockStart + 2);
                 if (blockEnd == -1)
                 {
-                    block09 = Block.Parse(text.Substring(blockStart, text.Length - blockStart).Trim());
+                    lastBlock = Block.Parse(text.Substring(blockStart, text.Length - blockStart).Trim());
                 }
             }
 
             // Stepping i back after RemoveAt keeps the group that shifts into slot i from being
             // skipped.
-            for (int i = 0; i < block09.Groups.Count; i++)
+            for (int i = 0; i < lastBlock.Groups.Count; i++)
             {
-                if (block09.Groups[i].Number >= 30)
+                if (lastBlock.Groups[i].Number >= 30)
                 {
-                    block10.Groups.Add(block09.Groups[i]);
-                    block09.Groups.RemoveAt(i);
+                    otherBlock.Groups.Add(lastBlock.Groups[i]);
+                    lastBlock.Groups.RemoveAt(i);
                     i--;
                 }
             }
             // The split blocks are added last, so their lines get the highest ids.
-            perforation.AddBlock(block09);
-            perforation.AddBlock(block10);
+            perforation.AddBlock(lastBlock);
+            perforation.AddBlock(otherBlock);
             perforation._header.Validate();
             return perforation;
         }
