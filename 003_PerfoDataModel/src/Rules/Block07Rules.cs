@@ -121,9 +121,7 @@ namespace PerfoDataModel.Rules {
 
 			// Station pressure is reduced to sea level using a 6.5 K/km lapse rate, with virtual
 			// temperature t + 273.16 + dEo.
-			var Po = p * Math.Pow(1 + ((0.0065 * barHeight) / (t + 273.16 + dEo)), powIndex);
-
-			return Po;
+			return p * Math.Pow(1 + ((0.0065 * barHeight) / (t + 273.16 + dEo)), powIndex);
 		}
 		
 
