@@ -166,7 +166,7 @@ namespace PerfoDataModel
         /// <summary>
         /// Only stores the text. Splitting and checking wait for Validate.
         /// </summary>
-        public static new PerforationHeader Parse(string text)
+        public static PerforationHeader Parse(string text)
         {
             return new PerforationHeader
             {

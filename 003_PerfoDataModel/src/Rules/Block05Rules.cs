@@ -121,13 +121,5 @@ namespace PerfoDataModel.Rules
 
             return errors;
         }
-
-        /// <summary>
-        /// Appends to the list that Validate returns.
-        /// </summary>
-        void AddError(int lineId, string message)
-        {
-            errors.Add(new PerfoError(lineId) { Message = message });
-        }
     }
 }

@@ -79,10 +79,5 @@ namespace PerfoDataModel.Rules
 
             return errors;
         }
-
-        void AddError(int lineId, string message)
-        {
-            errors.Add(new PerfoError(lineId) { Message = message });
-        }
     }
 }

@@ -109,10 +109,5 @@ namespace PerfoDataModel.Rules
 
             return errors;
         }
-
-        void AddError(int lineId, string message)
-        {
-            errors.Add(new PerfoError(lineId) { Message = message });
-        }
     }
 }

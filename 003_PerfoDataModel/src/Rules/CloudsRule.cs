@@ -177,14 +177,6 @@ namespace PerfoDataModel.Rules
         }
 
         /// <summary>
-        /// Adds to the errors list that Validate returns.
-        /// </summary>
-        private void AddError(int lineId, string message)
-        {
-            errors.Add(new PerfoError(lineId) { Message = message });
-        }
-
-        /// <summary>
         /// One allowed low-cloud triple; the order of CL1, CL2 and CL3 matters.
         /// </summary>
         private class CloudCombination
