@@ -55,7 +55,7 @@ namespace PerfoDataModel.Rules
 
                 // Every phenomenon must lie inside the three hours before the term. For term 06
                 // that is 03:00 to 06:00, both ends inclusive.
-                var lastHourBeginTime = termTime - TimeSpan.FromHours(3);
+                var lastThreeHoursBeginTime = termTime - TimeSpan.FromHours(3);
 
                 // This check comes after the term window is computed and before the cloud codes
                 // are parsed. Blocks without phenomena therefore never reach the int.Parse calls
@@ -317,7 +317,7 @@ namespace PerfoDataModel.Rules
 
                     // The start may equal term-3h and the end may equal the term. For term 12, a
                     // phenomenon from 09:00 to 12:00 passes, and one starting at 08:59 does not.
-                    if (startTimes[k] < lastHourBeginTime || endTimes[k] > termTime)
+                    if (startTimes[k] < lastThreeHoursBeginTime || endTimes[k] > termTime)
                     {
                         AddError(weatherGroup.LineId, block.Header.ToOriginalString(), "Время явления выходит за границы срока");
                     }
@@ -787,10 +787,10 @@ namespace PerfoDataModel.Rules
                 term = TimeSpan.FromHours(hours);
             }
 
-            // For term 12, lastHourEnd is 11:00 and termEnd is 11:50. For term 00 (24:00) they are
+            // For term 12, lastHourStart is 11:00 and termStart is 11:50. For term 00 (24:00) they are
             // 23:00 and 23:50.
-            var lastHourEnd = term - TimeSpan.FromHours(1);
-            var termEnd = term - TimeSpan.FromMinutes(10);
+            var lastHourStart = term - TimeSpan.FromHours(1);
+            var termStart = term - TimeSpan.FromMinutes(10);
 
             // Each phenomenon occupies four consecutive subgroups. The code is at offset 0, the
             // start time at offset 2 and the end time at offset 3. Offset 1 is not read. Subgroups
@@ -820,7 +820,7 @@ namespace PerfoDataModel.Rules
                 // IsLastHour is set when the interval touches [term-1h, term-10min). For term 12
                 // that window is 11:00 to 11:50, so a phenomenon from 11:20 to 11:40 qualifies. A
                 // phenomenon can carry both flags.
-                if ((phStartTime >= lastHourEnd && phStartTime < termEnd) || (phEndTime > lastHourEnd && phEndTime <= termEnd) || (phStartTime < lastHourEnd && phEndTime > termEnd))
+                if ((phStartTime >= lastHourStart && phStartTime < termStart) || (phEndTime > lastHourStart && phEndTime <= termStart) || (phStartTime < lastHourStart && phEndTime > termStart))
                 {
                     phenomenon.IsLastHour = true;
                 }
@@ -828,7 +828,7 @@ namespace PerfoDataModel.Rules
                 // [term-10min, term]. It can start inside that window, end inside it, or span it.
                 // For term 12, a phenomenon from 11:30 to 11:55 qualifies, but one from 11:00 to
                 // 11:50 does not.
-                if ((phStartTime >= termEnd && phStartTime < term) || (phEndTime > termEnd && phEndTime <= term) || (phStartTime < termEnd && phEndTime > term))
+                if ((phStartTime >= termStart && phStartTime < term) || (phEndTime > termStart && phEndTime <= term) || (phStartTime < termStart && phEndTime > term))
                 {
                     phenomenon.IsTerm = true;
                 }
